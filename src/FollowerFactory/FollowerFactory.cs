@@ -357,6 +357,18 @@ public class FollowerFactory
                 return new Follower_xiaotuanzinvpu();
             case "咖啡女仆领队":
                 return new Follower_kafeinvpulingdui();
+            case "森林荒蟒":
+                return new Follower_senlinhuangmang();
+            case "食腐叶蝇":
+                return new Follower_shifuyeying();
+            case "亡灵弓箭手":
+                return new Follower_wanglinggongjianshou();
+            case "行军蚁":
+                return new Follower_xingjunyi();
+            case "亚棘花":
+                return new Follower_yajihua();
+            case "鹰眼小队·霍克":
+                return new Follower_yingyanxiaoduihuoke();
             default:
                 return null;    
         }

@@ -188,7 +188,7 @@ public class CardBuild : MonoBehaviour
                 }
                 else if (temp.类型 == Card.卡牌类型.随从)
                 {
-                    if (((CardFollower)temp).follower.职介 == Follower.随从职介.核心)
+                    if (((CardFollower)temp).follower.职介 == Follower.系统职介.核心)
                     {
                         havecore = true;
                     }
@@ -237,7 +237,7 @@ public class CardBuild : MonoBehaviour
         if (readytobuildcard.类型 == Card.卡牌类型.随从)
         {
 
-            if (((CardFollower)readytobuildcard).follower.职介 == Follower.随从职介.核心 && havecore)
+            if (((CardFollower)readytobuildcard).follower.职介 == Follower.系统职介.核心 && havecore)
             {
                 inserttobuild.interactable = false;
                 ShowTip("构筑内已存在核心随从");
@@ -273,7 +273,7 @@ public class CardBuild : MonoBehaviour
         }
         if (readytobuildcard.类型 == Card.卡牌类型.随从)
         {
-            if (((CardFollower)readytobuildcard).follower.职介 == Follower.随从职介.核心)
+            if (((CardFollower)readytobuildcard).follower.职介 == Follower.系统职介.核心)
             {
                 havecore = true;
             }
@@ -355,7 +355,7 @@ public class CardBuild : MonoBehaviour
     {
         if (readytoremovecard.类型 == Card.卡牌类型.随从)
         {
-            if (((CardFollower)readytoremovecard).follower.职介 == Follower.随从职介.核心)
+            if (((CardFollower)readytoremovecard).follower.职介 == Follower.系统职介.核心)
             {
 
                 havecore = false;

@@ -465,6 +465,20 @@ public class CardFactory
                 return new CardFollower_xiaotuanzinvpu();
             case "咖啡女仆领队":
                 return new CardFollower_kafeinvpulingdui();
+            case "冰海傀儡":
+                return new CardFollower_binghaikuilei();
+            case "森林荒蟒":
+                return new CardFollower_senlinhuangmang();
+            case "食腐叶蝇":
+                return new CardFollower_shifuyeying();
+            case "亡灵弓箭手":
+                return new CardFollower_wanglinggongjianshou();
+            case "行军蚁":
+                return new CardFollower_xingjunyi();
+            case "亚棘花":
+                return new CardFollower_yajihua();
+            case "鹰眼小队·霍克":
+                return new CardFollower_yingyanxiaoduihuoke();
             default:
                 return null;
         }

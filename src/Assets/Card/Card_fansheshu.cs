@@ -20,7 +20,7 @@ using UnityEngine;
 	            if (maingame.Map[mg].GridFollower != null && maingame.Map[mg].GridFollower.CheckCanBeMagiced())
 	            {
 	                var 随从 = maingame.Map[mg].GridFollower;
-	                if (CardFactory.GetCardAbsolute(随从.Name) != null && 随从.职介 != Follower.系统职业.核心)
+	                if (CardFactory.GetCardAbsolute(随从.Name) != null && 随从.职介 != Follower.系统职介.核心)
 	                {
                         if (!随从.CheckCanBeMagiced())
                         {

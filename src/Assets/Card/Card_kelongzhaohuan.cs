@@ -32,7 +32,7 @@ public class Card_kelongzhaohuan : Card
                 maingame.显示提示("不能复制【核心】");
                 return false;
             }
-            if (maingame.Map[mg].GridFollower != null && maingame.Map[mg].GridFollower.职介 != Follower.系统职业.核心)
+            if (maingame.Map[mg].GridFollower != null && maingame.Map[mg].GridFollower.职介 != Follower.系统职介.核心)
             {
                 maingame.CreateCard(maingame.Map[mg].GridFollower.Name,true);
                 UseMagic(this);

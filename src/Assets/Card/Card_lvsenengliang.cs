@@ -17,7 +17,7 @@ public class Card_lvsenengliang : Card
         {
             foreach (var v in maingame.Map)
             {
-                if(v.Value.GridFollower != null && v.Value.GridFollower.职介 == Follower.系统职业.核心 && v.Value.GridFollower.Master == maingame.玩家)
+                if(v.Value.GridFollower != null && v.Value.GridFollower.职介 == Follower.系统职介.核心 && v.Value.GridFollower.Master == maingame.玩家)
                 {     
                     if (v.Value.GridFollower.CheckCanBeMagiced())
                     {

@@ -19,7 +19,7 @@ public class Card_modaojinglingli : Card
         {
             foreach (var 随从 in maingame.Map[mg].GridFollower.GetAroundFollowers())
             {
-                if (随从.职介 != Follower.系统职业.核心)
+                if (随从.职介 != Follower.系统职介.核心)
                 {
                     随从.Life = 0;
                     随从.Sync();

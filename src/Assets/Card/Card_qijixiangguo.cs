@@ -17,7 +17,7 @@ public class Card_qijixiangguo : Card
         if (base.OnUsed(mg))
         {
             if (MainGame.Instance.Map[mg].GridFollower != null && MainGame.Instance.Map[mg].GridFollower.职介 !=
-                Follower.系统职业.核心 && MainGame.Instance.Map[mg].GridFollower.Master == MainGame.Instance.玩家)
+                Follower.系统职介.核心 && MainGame.Instance.Map[mg].GridFollower.Master == MainGame.Instance.玩家)
             {
                 var x = MainGame.Instance.Map[mg].GridFollower.Life;
                 MainGame.Instance.Map[mg].GridFollower.Life = MainGame.Instance.Map[mg].GridFollower.Attack;

@@ -41,7 +41,7 @@ public class Card_shenhaimibao : Card
                    foreach (var v in maingame.Map)
                    {
                        if (v.Value.GridFollower != null && v.Value.GridFollower.Master == maingame.敌人 &&
-                           v.Value.GridFollower.职介 != Follower.系统职业.核心)
+                           v.Value.GridFollower.职介 != Follower.系统职介.核心)
                        {
                            空闲位置.Add(v.Value.GridFollower);
                        }

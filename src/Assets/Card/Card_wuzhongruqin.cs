@@ -16,12 +16,12 @@ public class Card_wuzhongruqin : Card
     {
         if (base.OnUsed(mg))
         {
-            if (maingame.Map[mg].GridFollower != null && maingame.Map[mg].GridFollower.Master == maingame.玩家 && maingame.Map[mg].GridFollower.种族 == Follower.系统种族.魔绿 && maingame.Map[mg].GridFollower.职介 != Follower.系统职业.核心)
+            if (maingame.Map[mg].GridFollower != null && maingame.Map[mg].GridFollower.Master == maingame.玩家 && maingame.Map[mg].GridFollower.种族 == Follower.系统种族.魔绿 && maingame.Map[mg].GridFollower.职介 != Follower.系统职介.核心)
             {
                 foreach (var v in maingame.Map[mg].GridFollower.GetAroundFollowers())
                 {
                     var follower = FollowerFactory.GetFollower(maingame.Map[mg].GridFollower.Name);
-                    if(v.职介 !=Follower.系统职业.核心 && v.GetType() != follower.GetType())
+                    if(v.职介 !=Follower.系统职介.核心 && v.GetType() != follower.GetType())
                     {
                         Debug.Log(v.Name + "变为" + maingame.Map[mg].GridFollower.Name);
                         follower.Position = v.Position;

@@ -18,7 +18,7 @@ public class Card_xingchenyunluo : Card
         {
             foreach (var v in MainGame.Instance.Map)
             {
-                if (v.Value.GridFollower != null && v.Value.GridFollower.职介 != Follower.系统职业.核心 && v.Value.GridFollower.CheckCanBeMagiced())
+                if (v.Value.GridFollower != null && v.Value.GridFollower.职介 != Follower.系统职介.核心 && v.Value.GridFollower.CheckCanBeMagiced())
                 {
                     HurtAction.hurt(v.Value.GridFollower,2,this);
                 }

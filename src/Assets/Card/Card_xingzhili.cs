@@ -17,7 +17,7 @@ public class Card_xingzhili : Card
     {
         if(base.OnUsed(mg))
         {
-            if (maingame.Map.ContainsKey(mg) && maingame.Map[mg].GridFollower!=null && maingame.Map[mg].GridFollower.职介 != Follower.系统职业.核心)
+            if (maingame.Map.ContainsKey(mg) && maingame.Map[mg].GridFollower!=null && maingame.Map[mg].GridFollower.职介 != Follower.系统职介.核心)
             {
                 maingame.Map[mg].GridFollower.DeathEvent = () =>
                 {

@@ -20,7 +20,7 @@ public class Follower_xingchenfashi : Follower
     public override void OnPlayerGetCard(Card card)
     {
         base.OnPlayerGetCard(card);
-        if(card.类型 == Card.系统类型.法术)
+        if(card.类型 == Card.卡牌类型.法术)
         {
             if(card.ConsumePoints >3 )
             {

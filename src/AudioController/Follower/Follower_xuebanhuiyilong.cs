@@ -32,7 +32,7 @@ public class Follower_xuebanhuiyilong : Follower
             {
                 if(key.Value.GridFollower!=null)
                 {
-                    key.Value.GridFollower.OnOtherFollowerHurted(this);
+                    key.Value.GridFollower.OnOtherFollowerHurted(核心随从, this);
                 }
             }
         });

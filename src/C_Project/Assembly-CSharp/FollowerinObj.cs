@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
 using Newtonsoft.Json;
-using Assets.HappyFramework.Manager;
 using UnityEngine.EventSystems;
 
 public class FollowerinObj : MonoBehaviour

@@ -19,7 +19,7 @@ public class HotFixScripts : MonoBehaviour
     private byte[] MyLoader(ref string filePath)
     {
         //Hotfixfiles是我创建的存放lua文件的文件夹名称
-        string luaFilePath = "Hotfixfiles" + @"\" + filePath + ".lua.txt";
+        string luaFilePath = Path.Combine(AppContext.BaseDirectory, "Hotfixfiles", filePath + ".lua.txt");
         if(!filePath.Contains("Dispose"))
         {
             files.Add(filePath);

@@ -94,7 +94,7 @@ public class HurtAction
         aimf.Sync();
     }
 
-    public static void hurt(Follower aim, int hurtnum, Card resource)
+    public static void hurt(Follower aim, int hurtnum, Card resource = null)
     {
         if(aim != null)
         {

@@ -141,7 +141,7 @@ public class CardinObj : MonoBehaviour
 
         //卡牌类型
         CardType = transform.GetChild(6).GetChild(0).GetComponent<TextMesh>();
-        if (card.类型 == global::CardType.法术)
+        if (card.类型 == Card.卡牌类型.法术)
         {
             CardType.text = "法术";
         }

@@ -24,7 +24,7 @@ public class CardFollower : Card
             {
                 follower.Position = mg;
                 MainGame.Instance.PutNewFollower(follower, mg, MainGame.Instance.玩家);
-                if (follower.职介 == Follower.随从职介.核心)
+                if (follower.职介 == Follower.系统职介.核心)
                 {
                     MainGame.Instance.玩家.玩家的核心 = follower;
                 }

@@ -18,7 +18,7 @@ public class Card_bianxingshu : Card
         {
             if (Card.maingame.Map[mg].GridFollower != null)
             {
-                if (Card.maingame.Map[mg].GridFollower.职介 != Follower.随从职介.核心)
+                if (Card.maingame.Map[mg].GridFollower.职介 != Follower.系统职介.核心)
                 {
                     Follower newgollower = new Follower_yingkejiachong();
                     newgollower.Master = maingame.Map[mg].GridFollower.Master;

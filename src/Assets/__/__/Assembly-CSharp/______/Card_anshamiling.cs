@@ -17,7 +17,7 @@ public class Card_anshamiling : Card
         {
             if(maingame.Map[mg].GridFollower != null)
             {
-                if(maingame.Map[mg].GridFollower.职介 != Follower.随从职介.核心)
+                if(maingame.Map[mg].GridFollower.职介 != Follower.系统职介.核心)
                 {
                     DelayAction da = new DelayAction();
                     da.turns = 2;

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+public class DelayAction
+{
+    public int turns;
+    public List<Follower> followers = new List<Follower>();
+    public Action action;
+}

@@ -1,0 +1,4 @@
+public class CardGroup
+{
+    public string 主题牌组名称;
+}

@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>Login (the client's link) against the server stand-in, started in-process on a free loopback port.</summary>
+public class LoginTests : IDisposable
+{
+    readonly string dataDir = Path.Combine(Path.GetTempPath(), "login-tests-" + Guid.NewGuid().ToString("N"));
+
+    public LoginTests()
+    {
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        Scenes.RegisterAll();
+        StartServer();
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        GameServer.Stop();
+        PlayerPrefs.DeleteAll();
+        Directory.Delete(dataDir, true);
+    }
+
+    void StartServer() => PlayerPrefs.SetInt("ServerPort", GameServer.Start(0, dataDir));
+
+    static Login StartLogin()
+    {
+        new GameObject("Login").AddComponent<Login>();
+        Assert.NotNull(Login.Instance);
+        return Login.Instance;
+    }
+
+    static void FramesUntil(Func<bool> done, string what)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            Engine.Frame();
+            Thread.Sleep(10);
+        }
+        Assert.True(done(), "timed out waiting for " + what);
+    }
+
+    static void Click(string name) => Assert.True(Engine.Click(Engine.Find(name)), "click " + name);
+
+    static string Tip() => CardBuild.Instance.提示文本.text;
+
+    /// <summary>Opens the deck builder the way the program does and waits for the collection.</summary>
+    static Login OpenCardBuild()
+    {
+        Login login = StartLogin();
+        FramesUntil(() => login.build.Count > 0, "the builds");
+        SceneManager.LoadSceneNow("CardBuild");
+        FramesUntil(() => CardBuild.Instance.getallcards, "the collection");
+        Engine.Frame(); // the card buttons start
+        return login;
+    }
+
+    [Fact]
+    public void Collection_reaches_playersallcards_and_the_deck_builder()
+    {
+        Login login = OpenCardBuild();
+        Assert.Equal(13, login.playersallcards.Count);
+        Assert.Equal(1, login.playersallcards["星辰法师(普通)"]);
+        Assert.Equal(3, login.playersallcards["灰狼(银质)"]);
+        Assert.Equal(13, CardBuild.Instance.cardmotheritem.childCount);
+        GameObject wolf = Engine.Find("灰狼(银质)(Clone)");
+        Assert.Equal("3", wolf.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("灰狼", wolf.GetComponent<CardBuild_HoverGetCardInfo>().card.Name);
+        Assert.True(login.build.ContainsKey("初始卡组"));
+        Assert.Equal(0, Engine.ErrorCount);
+    }
+
+    [Fact]
+    public void Saved_build_comes_back_and_survives_a_server_restart()
+    {
+        OpenCardBuild();
+        foreach (string card in new[] { "星辰法师(普通)", "灰狼(银质)", "灰狼(银质)", "星辰陨落(普通)" })
+        {
+            Click(card + "(Clone)");
+            Click("加入构筑按钮");
+        }
+        CardBuild.Instance.buildname.text = "测试卡组";
+        Click("保存按钮");
+        const string saved = "星辰法师(普通),灰狼(银质),灰狼(银质),星辰陨落(普通)";
+        FramesUntil(() => Login.Instance.build.ContainsKey("测试卡组"), "the saved build");
+        Assert.Equal(saved, Login.Instance.build["测试卡组"]);
+        Engine.Frame();
+        Assert.Equal("卡组保存成功", Tip());
+        Assert.Equal(0, Engine.ErrorCount);
+
+        Engine.Reset();
+        GameServer.Stop();
+        StartServer();
+        Login login = StartLogin();
+        FramesUntil(() => login.build.ContainsKey("测试卡组"), "the build after the restart");
+        Assert.Equal(saved, login.build["测试卡组"]);
+    }
+
+    [Fact]
+    public void Deleting_a_missing_build_answers_failed_and_an_existing_one_success()
+    {
+        Login login = OpenCardBuild();
+        CardBuild.Instance.buildname.text = "没有的卡组";
+        Click("删除构筑按钮");
+        FramesUntil(() => Tip() == "删除失败", "the failed answer");
+        Assert.Equal("", login.tm.GetMessage("deletestate"));
+
+        CardBuild.Instance.buildname.text = "初始卡组";
+        Click("删除构筑按钮");
+        FramesUntil(() => !login.build.ContainsKey("初始卡组"), "the deletion");
+        Engine.RunFrames(3); // CardBuild reloads its scene
+        Assert.Equal("CardBuild", SceneManager.GetActiveScene().name);
+        Assert.Same(login, Login.Instance);
+        Assert.Equal(0, Engine.ErrorCount);
+    }
+
+    [Fact]
+    public void League_mode_levels_arrive_and_the_battle_scene_loads()
+    {
+        Login login = StartLogin();
+        SceneManager.LoadSceneNow("StoryChose");
+        Click("稻草人模拟赛");
+        Assert.Equal("稻草人模拟赛", PlayerPrefs.GetString("LeagueMode"));
+        FramesUntil(() => login.LeagueModeLevel != null, "the levels");
+        Assert.Equal(new List<string> { "神圣稻草人" }, login.LeagueModeLevel[0]["1"].ToObject<List<string>>());
+        FramesUntil(() => SceneManager.GetActiveScene().name == "LeagueBattle", "the battle scene");
+        Assert.Same(login, Login.Instance);
+        Assert.Equal(0, Engine.ErrorCount); // AIManager.Start read level "1"
+
+        login.LeagueModeLevel = null;
+        login.SendInfo("GetLeagueMode::无尽高塔");
+        FramesUntil(() => login.LeagueModeLevel != null, "the tower's levels");
+        for (int level = 1; level <= 3; level++)
+        {
+            var names = login.LeagueModeLevel[0][level.ToString()].ToObject<List<string>>();
+            Assert.All(names, n => Assert.NotNull(FollowerFactory.GetFollower(n)));
+            Assert.Contains(names, n => FollowerFactory.GetFollower(n).职介 == Follower.系统职介.核心);
+        }
+    }
+
+    [Fact]
+    public void Without_a_server_Login_keeps_running_and_a_second_Login_leaves()
+    {
+        GameServer.Stop();
+        Login login = StartLogin();
+        login.SendInfo("GetPlayersCards");
+        Engine.RunFrames(3);
+        Assert.Same(login, Login.Instance);
+        new GameObject("Login").AddComponent<Login>();
+        Engine.Frame();
+        Assert.Single(Engine.FindAll("Login"));
+        Assert.Same(login, Login.Instance);
+    }
+}
