@@ -66,10 +66,10 @@ public class LoginTests : IDisposable
     public void Collection_reaches_playersallcards_and_the_deck_builder()
     {
         Login login = OpenCardBuild();
-        Assert.Equal(13, login.playersallcards.Count);
+        Assert.Equal(15, login.playersallcards.Count);
         Assert.Equal(1, login.playersallcards["星辰法师(普通)"]);
         Assert.Equal(3, login.playersallcards["灰狼(银质)"]);
-        Assert.Equal(13, CardBuild.Instance.cardmotheritem.childCount);
+        Assert.Equal(15, CardBuild.Instance.cardmotheritem.childCount);
         GameObject wolf = Engine.Find("灰狼(银质)(Clone)");
         Assert.Equal("3", wolf.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text);
         Assert.Equal("灰狼", wolf.GetComponent<CardBuild_HoverGetCardInfo>().card.Name);

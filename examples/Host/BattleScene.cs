@@ -60,7 +60,6 @@ public static partial class Scenes
         GameObject moves = Child("移动次数", follower.transform);                                       // 10
         fio.followermovetime = moves.AddComponent<TextMesh>();
         moves.SetActive(false);
-        fio.lr = follower.GetComponent<LineRenderer>();
         fio.floor = floor; fio.dfloor = dfloor; fio.infloor = infloor;
 
         // the card in the hand; CardinObj reads children 0-6 by index

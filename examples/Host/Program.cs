@@ -1,8 +1,7 @@
-// The host: plays Unity's part. It loads the first scene, runs the frames, and turns each typed
+// The host plays Unity's part: it loads the first scene, runs the frames, and turns each typed
 // command into the input Unity would deliver (pointer events, mouse messages, field edits).
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -13,6 +12,8 @@ using UnityEngine.UI;
 
 public static class Program
 {
+    class UsageError : Exception { public UsageError(string m) : base(m) { } }
+
     const int FramesPerCommand = 20; // one simulated second
 
     static readonly Dictionary<string, (string Usage, Action<string[]> Run)> Commands = new Dictionary<string, (string, Action<string[]>)>
@@ -25,10 +26,10 @@ public static class Program
         ["type"] = ("type <field> <text>       type into an input field", Type),
         ["pick"] = ("pick <dropdown> <option>  choose a dropdown option by its text or index", Pick),
         ["toggle"] = ("toggle <name> on|off      set a toggle", a => Comp<Toggle>(Arg(a, 1)).isOn = Arg(a, 2) == "on"),
-        ["slider"] = ("slider <name> <value>     set a slider", a => Comp<Slider>(Arg(a, 1)).value = float.Parse(Arg(a, 2), CultureInfo.InvariantCulture)),
+        ["slider"] = ("slider <name> <value>     set a slider", a => Comp<Slider>(Arg(a, 1)).value = Num(Arg(a, 2))),
         ["drag"] = ("drag card <i> x,y         drag hand card i (0 = first) onto cell x,y\n" +
-                    "drag x,y x,y              drag the follower on a cell to another cell (attack or move)", Drag),
-        ["wait"] = ("wait <n>                  run n frames (0.05 s each)", a => Frames(int.Parse(Arg(a, 1)))),
+                    "  drag x,y x,y              drag the follower on a cell to another cell (attack or move)", Drag),
+        ["wait"] = ("wait <n>                  run n frames (0.05 s each)", a => Frames(Int(Arg(a, 1)))),
         ["screen"] = ("screen                    print the screen", _ => { }),
         ["pref"] = ("pref <key> <value>        set a player setting, e.g. pref BattleBuild 我的卡组", a => { PlayerPrefs.SetString(Arg(a, 1), Arg(a, 2)); PlayerPrefs.Save(); }),
         ["quit"] = ("quit                      leave", _ => Application.Quit()),
@@ -48,10 +49,7 @@ public static class Program
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
             string[] a = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-            if (a.Length == 0)
-            {
-                continue;
-            }
+            if (a.Length == 0) continue;
             if (!Commands.TryGetValue(a[0], out var cmd))
             {
                 Console.WriteLine("Unknown command: " + a[0] + " (type help)");
@@ -61,23 +59,17 @@ public static class Program
             {
                 cmd.Run(a);
             }
-            catch (Exception e) when (e is ArgumentException || e is FormatException)
+            catch (UsageError e)
             {
                 Console.WriteLine(e.Message + "   usage: " + cmd.Usage);
                 continue;
             }
             catch (Exception e)
             {
-                Console.WriteLine("error: " + e); // as Unity logs an exception and the game goes on
+                Engine.ErrorLog.WriteLine(e); // as Unity logs an exception and the game goes on
             }
-            if (a[0] == "help" || a[0] == "quit" || Engine.QuitRequested)
-            {
-                continue;
-            }
-            if (a[0] != "wait" && a[0] != "screen")
-            {
-                Frames(FramesPerCommand);
-            }
+            if (a[0] == "help" || Engine.QuitRequested) continue;
+            if (a[0] != "wait" && a[0] != "screen") Frames(FramesPerCommand);
             Console.WriteLine(Engine.Screen());
         }
     }
@@ -85,20 +77,13 @@ public static class Program
     static void Help()
     {
         Console.WriteLine("Commands (names are the object names the screen shows):");
-        foreach (var c in Commands.Values)
-        {
-            Console.WriteLine("  " + c.Usage);
-        }
+        foreach (var c in Commands.Values) Console.WriteLine("  " + c.Usage);
     }
 
-    static string Arg(string[] a, int i)
-    {
-        if (i >= a.Length)
-        {
-            throw new ArgumentException("missing argument");
-        }
-        return a[i];
-    }
+    static string Arg(string[] a, int i) => i < a.Length ? a[i] : throw new UsageError("missing argument");
+    static int Int(string s) => int.TryParse(s, out int v) ? v : throw new UsageError("not a number: " + s);
+    static float Num(string s) => float.TryParse(s, System.Globalization.NumberStyles.Float,
+        System.Globalization.CultureInfo.InvariantCulture, out float v) ? v : throw new UsageError("not a number: " + s);
 
     /// <summary>Frames, with a little real time between them for the server's replies.</summary>
     static void Frames(int n)
@@ -112,22 +97,13 @@ public static class Program
 
     static GameObject Get(string name)
     {
-        GameObject go = Engine.Find(name) ?? Engine.Find(name + "(Clone)");
-        if (go == null)
-        {
-            throw new ArgumentException("nothing named " + name + " on screen");
-        }
-        return go;
+        return Engine.Find(name) ?? Engine.Find(name + "(Clone)") ?? throw new UsageError("nothing named " + name + " on screen");
     }
 
     static T Comp<T>(string name) where T : Component
     {
         T c = Get(name).GetComponent<T>();
-        if (c == null)
-        {
-            throw new ArgumentException(name + " is not a " + typeof(T).Name);
-        }
-        return c;
+        return c != null ? c : throw new UsageError(name + " is not a " + typeof(T).Name);
     }
 
     static Vector2Int Cell(string s)
@@ -135,7 +111,7 @@ public static class Program
         string[] p = s.Split(',');
         if (p.Length != 2 || !int.TryParse(p[0], out int x) || !int.TryParse(p[1], out int y))
         {
-            throw new FormatException("not a cell: " + s);
+            throw new UsageError("not a cell: " + s);
         }
         return new Vector2Int(x, y);
     }
@@ -147,17 +123,14 @@ public static class Program
         MainGame mg = MainGame.Instance;
         if (mg == null || !mg.MapGO.TryGetValue(c, out GameObject go) || go == null)
         {
-            throw new ArgumentException("no follower on cell " + c.x + "," + c.y);
+            throw new UsageError("no follower on cell " + c.x + "," + c.y);
         }
         return go;
     }
 
     static void Mouse(GameObject go, params string[] messages)
     {
-        foreach (string m in messages)
-        {
-            Engine.SendMouse(go, m);
-        }
+        foreach (string m in messages) Engine.SendMouse(go, m);
     }
 
     static bool IsUI(GameObject go) => go.GetComponent<RectTransform>() != null;
@@ -230,7 +203,7 @@ public static class Program
         int i = d.options.FindIndex(x => x.text == o);
         if (i < 0 && (!int.TryParse(o, out i) || i < 0 || i >= d.options.Count))
         {
-            throw new ArgumentException("no option " + o + "; options: " + string.Join(" ", d.options.Select(x => x.text)));
+            throw new UsageError("no option " + o + "; options: " + string.Join(" ", d.options.Select(x => x.text)));
         }
         d.value = i;
     }
@@ -240,7 +213,7 @@ public static class Program
         string[] p = string.Join(" ", a.Skip(1)).Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (p.Length == 3 && p[0] == "card")
         {
-            DragCard(int.Parse(p[1]), Cell(p[2]));
+            DragCard(Int(p[1]), Cell(p[2]));
         }
         else if (p.Length == 2)
         {
@@ -248,7 +221,7 @@ public static class Program
         }
         else
         {
-            throw new ArgumentException("which drag?");
+            throw new UsageError("which drag?");
         }
     }
 
@@ -259,7 +232,7 @@ public static class Program
         if (hand == null || i < 0 || i >= hand.Count)
         {
             string cards = hand == null ? "" : string.Join(", ", hand.Select((g, k) => k + " " + g.GetComponent<CardinObj>()?.card?.Name));
-            throw new ArgumentException("no hand card " + i + "; the hand: " + cards);
+            throw new UsageError("no hand card " + i + "; the hand: " + cards);
         }
         GameObject go = hand[i];
         Vector3 from = go.transform.position;
@@ -269,10 +242,7 @@ public static class Program
         Path(go, from, Centre(cell));
         Mouse(go, "OnMouseUp");
         Engine.Frame();
-        if (go != null)
-        {
-            Mouse(go, "OnMouseExit");
-        }
+        if (go != null) Mouse(go, "OnMouseExit");
     }
 
     /// <summary>Press on the follower, move the pointer to the target cell, release (FollowerinObj).</summary>
@@ -284,10 +254,7 @@ public static class Program
         Engine.Frame();
         Path(go, Centre(from), Centre(to));
         Mouse(go, "OnMouseUp");
-        if (from != to)
-        {
-            Mouse(go, "OnMouseExit");
-        }
+        if (from != to) Mouse(go, "OnMouseExit");
     }
 
     static void Path(GameObject go, Vector3 from, Vector3 to)

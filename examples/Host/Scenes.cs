@@ -55,10 +55,8 @@ public static partial class Scenes
         cb.cardmotheritem = UI("所有卡牌列表", canvas, 500, 0).transform;
         cb.buildcards = UI("构筑卡牌列表", canvas, -500, 0).transform;
 
-        // The card button prefab: a prefab is an asset, not in the scene: kept under an inactive holder.
-        GameObject prefabs = UI("预制体", null, 0, 0);
-        prefabs.SetActive(false);
-        GameObject card = UI("卡牌按钮", prefabs.transform, 0, 0);
+        // The card button prefab (an asset, not in the scene: the stand-in keeps it inactive)
+        GameObject card = Engine.NewPrefab("卡牌按钮", typeof(RectTransform));
         card.AddComponent<Image>();
         card.AddComponent<Button>();
         Label("卡名", card.transform, 0, 0, "");      // child 0: "卡名(品质)"

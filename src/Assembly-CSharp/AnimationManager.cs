@@ -82,7 +82,7 @@ public class AnimationManager : MonoBehaviour
     private IEnumerator 播放(float time, Action<float> 每帧, animDone callback)
     {
         float start = Time.time;
-        while (Time.time < start + time)
+        while (Time.time + 0.001f < start + time)
         {
             if (每帧 != null) 每帧((Time.time - start) / time);
             yield return null;

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -98,7 +99,7 @@ public class MainGame : MonoBehaviour
                 MapGridGo[pos] = g;
             }
         }
-        玩家 = new Player { 玩家id = PlayerPrefs.GetString("PlayerId"), 玩家名称 = PlayerPrefs.GetString("PlayerName") };
+        玩家 = new Player { 玩家名称 = "玩家" };
         敌人 = new Player();
         玩家.敌人玩家 = 敌人;
         敌人.敌人玩家 = 玩家;
@@ -166,11 +167,22 @@ public class MainGame : MonoBehaviour
         string msg;
         while (消息队列.TryDequeue(out msg))
         {
-            处理消息(msg);
+            try
+            {
+                处理消息(msg);
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);//一条消息出错，后面的消息照常处理
+            }
         }
         foreach (Follower f in 场上随从())
         {
             f.OnUpdate();
+        }
+        if (取消按钮 != null)
+        {
+            取消按钮.gameObject.SetActive(ensureChose.gameObject.activeSelf);//卡牌打开的选择也可以取消
         }
         if (召唤点文本 != null)
         {
@@ -206,15 +218,7 @@ public class MainGame : MonoBehaviour
 
     List<Follower> 场上随从()
     {
-        List<Follower> list = new List<Follower>();
-        foreach (var kv in Map)
-        {
-            if (kv.Value.GridFollower != null)
-            {
-                list.Add(kv.Value.GridFollower);
-            }
-        }
-        return list;
+        return Map.Values.Where(m => m.GridFollower != null).Select(m => m.GridFollower).ToList();
     }
 
     //=========================== 消息 ===========================
@@ -234,9 +238,7 @@ public class MainGame : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// 收到的消息先排队，在Update中处理（可在其他线程调用）
-    /// </summary>
+    //收到的消息先排队，在Update中处理（可在其他线程调用）
     public void LeagueModeAddMsg(string info)
     {
         消息队列.Enqueue(info);
@@ -593,12 +595,14 @@ public class MainGame : MonoBehaviour
                 if (MapGO[k] == fio.gameObject && k != f.Position)
                 {
                     MapGO[k] = null;
+                    MapGridGo[k].GetComponent<SpriteRenderer>().sprite = floor;
                 }
             }
             MapGO[f.Position] = fio.gameObject;
+            MapGridGo[f.Position].GetComponent<SpriteRenderer>().sprite = infloor;
             Map[f.Position].GridFollower = f;
         }
-        if (fio.status != "moveing" && fio.followername != null)
+        if (fio.status != "moveing" && fio.lr != null)//lr在FollowerinObj.Start中取得，之前Start会显示全部
         {
             fio.updateFollowerInfo();
         }
@@ -613,10 +617,6 @@ public class MainGame : MonoBehaviour
             选择数字面板.SetActive(显示);
         }
         ensureChose.gameObject.SetActive(显示);
-        if (取消按钮 != null)
-        {
-            取消按钮.gameObject.SetActive(显示);
-        }
     }
 
     /// <summary>

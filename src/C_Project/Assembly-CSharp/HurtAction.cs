@@ -18,7 +18,7 @@ public class HurtAction
         Map = MainGame.Instance.Map;
         if (attacker != null && aim != null)
         {
-            if (aim.buff.Count <=0)
+            if (aim.buff.Count <=0 && attacker.buff.Count <= 0)
             {
                 HurtAction.hurtNum(aim, hurtnum, attacker, null);
             }
@@ -53,10 +53,6 @@ public class HurtAction
                         {
                             hurtNum(aim, aim.Life, attacker, card);
                         }
-                        else
-                        {
-                            hurtNum(aim, hurtnum, attacker, card);
-                        }
                     }
                 }
             }
@@ -65,6 +61,7 @@ public class HurtAction
         {
             return;
         }
+        bool 免疫 = false;
         for (int i = 0; i < aim.buff.Count; i++)
         {
             Buff b = aim.buff[i];
@@ -73,18 +70,17 @@ public class HurtAction
                 Buff_GodBlees bb = (Buff_GodBlees)b;
                 if (hurtnum < bb.bufflevel)
                 {
-                    hurtNum(aim, hurtnum, attacker, card);
+                    免疫 = true;
                 }
             }
             else if (b.GetType() == typeof(Buff_kuangrezhanbei))
             {
-                HurtAction.hurtNum(aim, hurtnum, attacker, card);
                 MainGame.Instance.PlayerGetPoints(aim.Master, b.bufflevel, aim, null);
             }
-            else
-            {
-                hurtNum(aim, hurtnum, attacker, card);
-            }
+        }
+        if (!免疫)
+        {
+            hurtNum(aim, hurtnum, attacker, card);
         }
     }
 

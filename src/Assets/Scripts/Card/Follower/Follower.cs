@@ -680,7 +680,7 @@ public class Follower
             return;
         }
         GetPoint();
-        for (int i = 0; i < buff.Count; i++)
+        for (int i = buff.Count - 1; i >= 0; i--)
         {
             if (!buff[i].是否每回合起效)
             {
