@@ -164,6 +164,9 @@ public class BuffRulesTests
         // its arrival draws the deck's other 行军蚁 (CreateCard("行军蚁") finds the card now)
         Assert.Empty(mg.玩家.玩家牌库);
         Assert.Equal(4, mg.玩家手牌.Count(c => c is CardFollower_xingjunyi));
+        mg.LeagueModeAddMsg("EPNF:4,4:行军蚁:3,3"); // the bot's summon goes through FollowerFactory
+        Engine.Frame();
+        Assert.IsType<Follower_xingjunyi>(mg.Map[new Vector2Int(4, 4)].GridFollower);
         Assert.Equal(0, Engine.ErrorCount);
     }
 }

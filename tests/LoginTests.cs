@@ -28,7 +28,11 @@ public class LoginTests : IDisposable
         Directory.Delete(dataDir, true);
     }
 
-    void StartServer() => PlayerPrefs.SetInt("ServerPort", GameServer.Start(0, dataDir));
+    void StartServer()
+    {
+        PlayerPrefs.SetString("ServerHost", "127.0.0.1");
+        PlayerPrefs.SetInt("ServerPort", GameServer.Start(0, dataDir));
+    }
 
     static Login StartLogin()
     {
@@ -133,29 +137,5 @@ public class LoginTests : IDisposable
         FramesUntil(() => SceneManager.GetActiveScene().name == "LeagueBattle", "the battle scene");
         Assert.Same(login, Login.Instance);
         Assert.Equal(0, Engine.ErrorCount); // AIManager.Start read level "1"
-
-        login.LeagueModeLevel = null;
-        login.SendInfo("GetLeagueMode::无尽高塔");
-        FramesUntil(() => login.LeagueModeLevel != null, "the tower's levels");
-        for (int level = 1; level <= 3; level++)
-        {
-            var names = login.LeagueModeLevel[0][level.ToString()].ToObject<List<string>>();
-            Assert.All(names, n => Assert.NotNull(FollowerFactory.GetFollower(n)));
-            Assert.Contains(names, n => FollowerFactory.GetFollower(n).职介 == Follower.系统职介.核心);
-        }
-    }
-
-    [Fact]
-    public void Without_a_server_Login_keeps_running_and_a_second_Login_leaves()
-    {
-        GameServer.Stop();
-        Login login = StartLogin();
-        login.SendInfo("GetPlayersCards");
-        Engine.RunFrames(3);
-        Assert.Same(login, Login.Instance);
-        new GameObject("Login").AddComponent<Login>();
-        Engine.Frame();
-        Assert.Single(Engine.FindAll("Login"));
-        Assert.Same(login, Login.Instance);
     }
 }

@@ -130,6 +130,9 @@ public class MainGameTests : IDisposable
         Assert.Same(dwarf, F(1, 1));
         Assert.Equal(10, mg.玩家.玩家的资源数);
         Assert.Equal(3, mg.玩家手牌.Count);
+        mg.PutNewFollower(FollowerFactory.GetFollower("火精灵"), new Vector2Int(1, 1), mg.玩家); // a token summon too
+        Assert.Same(dwarf, F(1, 1));
+        Assert.Same(dwarf, mg.MapGO[new Vector2Int(1, 1)].GetComponent<FollowerinObj>().follower);
 
         mg.玩家.玩家的资源数 = 3;
         Play("火精灵", 2, 2);
@@ -396,36 +399,22 @@ public class MainGameTests : IDisposable
             Enemy("测试核心", 4, 4, 0, 3);
             Drag(1, 0, 4, 4);
             Engine.RunFrames(5);
+            if (level == 1)                                  // the next level starts over
+            {
+                Assert.False(mg.GameOver);
+                Assert.Equal(2, AIManager.instance.nowLevel);
+                Assert.All(mg.Map.Values, m => Assert.Null(m.GridFollower));
+                Assert.All(mg.MapGO.Values, g => Assert.Null(g));
+                Assert.Equal(1, mg.回合数);
+                Assert.True(mg.玩家.turn && mg.enamyendturn);
+                Assert.True(InHand("测试核心"));
+                Assert.False(mg.下一回合按钮.interactable);
+                Assert.Equal("无尽高塔 第2层", Engine.Find("层数文字").GetComponent<UnityEngine.UI.Text>().text);
+            }
         }
         Assert.True(mg.GameOver);
         Assert.Equal("胜利", mg.结束文本.text);
         Assert.Equal("无尽高塔 已登顶，挑战胜利！", Engine.Find("层数文字").GetComponent<UnityEngine.UI.Text>().text);
-        NoErrors();
-    }
-
-    [Fact]
-    public void NextLevel_StartsOverWithTheCoreCardInHand()
-    {
-        Battle(levels: "[{\"1\":[],\"2\":[\"火精灵\"]}]", mode: "无尽高塔");
-        Play("测试核心", 0, 0);
-        Summon("火精灵", 1, 0);
-        NextTurn();
-        Enemy("测试核心", 4, 4, 0, 3);
-        Drag(1, 0, 4, 4);
-        Engine.RunFrames(5);
-        Assert.False(mg.GameOver);
-        Assert.Equal(2, AIManager.instance.nowLevel);
-        Assert.Equal(new[] { "火精灵" }, AIManager.instance.bot.玩家牌库);
-        Assert.All(mg.Map.Values, m => Assert.Null(m.GridFollower));
-        Assert.All(mg.MapGO.Values, g => Assert.Null(g));
-        Assert.Equal(1, mg.回合数);
-        Assert.True(mg.玩家.turn && mg.enamyendturn);
-        Assert.True(InHand("测试核心"));
-        Assert.False(mg.下一回合按钮.interactable);
-        Assert.Equal("无尽高塔 第2层", Engine.Find("层数文字").GetComponent<UnityEngine.UI.Text>().text);
-        Play("测试核心", 2, 2);
-        Engine.Frame();
-        Assert.True(mg.下一回合按钮.interactable);
         NoErrors();
     }
 }

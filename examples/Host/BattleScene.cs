@@ -142,7 +142,7 @@ public static partial class Scenes
         mg.格子预制体 = tile;
         mg.随从预制体 = follower;
         mg.手牌预制体 = card;
-        mg.floor = floor; mg.dfloor = dfloor; mg.infloor = infloor;
+        mg.floor = floor; mg.infloor = infloor;
         mg.HuweiBg = new Sprite("HuweiBg"); mg.HexinBg = new Sprite("HexinBg"); mg.SheshouBg = new Sprite("SheshouBg");
         mg.CikeBg = new Sprite("CikeBg"); mg.ShoujizheBg = new Sprite("ShoujizheBg"); mg.PuTongBg = new Sprite("PuTongBg");
         mg.下一回合按钮 = endturn;

@@ -1,5 +1,4 @@
-using System;
-using System.Collections;
+using DG.Tweening;
 using UnityEngine;
 
 public class AnimationManager : MonoBehaviour
@@ -24,70 +23,51 @@ public class AnimationManager : MonoBehaviour
         if (显示伤害 && MainGame.Instance != null && MainGame.Instance.MapGO.TryGetValue((Vector2Int)MainGame.Instance.MainTileMap.WorldToCell(to), out 目标) && 目标 != null)
         {
             伤害数字 = 目标.GetComponent<FollowerinObj>().伤害数字;
+            伤害数字.text = "-" + hurtnum;
         }
-        if (伤害数字 != null) 伤害数字.text = "-" + hurtnum;
-        StartCoroutine(播放(time, null, () =>
+        飞行(null, from, to, time, () =>
         {
             if (伤害数字 != null) 伤害数字.text = "";
             if (callback != null) callback();
-        }));
+        });
     }
     /// <summary>
     /// 特效从from飞到to
     /// </summary>
     public void EffectAnim(Vector3 from, Vector3 to, Sprite effect, float time, animDone callback)
     {
-        Transform 特效 = 新特效(effect, from);
-        StartCoroutine(播放(time, p => 特效.position = Vector3.Lerp(from, to, p), () =>
-        {
-            Destroy(特效.gameObject);
-            if (callback != null) callback();
-        }));
+        飞行(effect, from, to, time, callback);
     }
     /// <summary>
     /// 在pos播放的原地技能特效
     /// </summary>
     public void StaticMagicAnim(Vector3 pos, float time, animDone callback)
     {
-        Transform 特效 = 新特效(animSprs != null && animSprs.Length > 0 ? animSprs[0] : null, pos);
-        StartCoroutine(播放(time, null, () =>
-        {
-            Destroy(特效.gameObject);
-            if (callback != null) callback();
-        }));
+        飞行(animSprs != null && animSprs.Length > 0 ? animSprs[0] : null, pos, pos, time, callback);
     }
     public void FollowerMoveAnim(Transform t, Vector3 target, animDone callback)
     {
-        Vector3 from = t.position;
-        StartCoroutine(播放(0.3f, p => { if (t != null) t.position = Vector3.Lerp(from, target, p); }, callback));
+        t.DOMove(target, 0.3f).OnComplete(() => { if (callback != null) callback(); });
     }
     /// <summary>
     /// 随从缩小消失，不销毁物体
     /// </summary>
     public void FollowerDeathAnim(Transform t, animDone callback)
     {
-        Vector3 scale = t.localScale;
-        StartCoroutine(播放(0.3f, p => { if (t != null) t.localScale = Vector3.Lerp(scale, new Vector3(0, 0, 0), p); }, callback));
+        t.DOScale(0f, 0.3f).OnComplete(() => { if (callback != null) callback(); });
     }
-    private Transform 新特效(Sprite spr, Vector3 pos)
+    /// <summary>
+    /// 特效物体time秒内从from移到to，然后销毁并调用一次callback
+    /// </summary>
+    private void 飞行(Sprite spr, Vector3 from, Vector3 to, float time, animDone callback)
     {
         GameObject 特效 = new GameObject("特效");
         特效.AddComponent<SpriteRenderer>().sprite = spr;
-        特效.transform.position = pos;
-        return 特效.transform;
-    }
-    /// <summary>
-    /// 每帧以进度0~1调用每帧，time秒后调用一次callback
-    /// </summary>
-    private IEnumerator 播放(float time, Action<float> 每帧, animDone callback)
-    {
-        float start = Time.time;
-        while (Time.time + 0.001f < start + time)
+        特效.transform.position = from;
+        特效.transform.DOMove(to, time).OnComplete(() =>
         {
-            if (每帧 != null) 每帧((Time.time - start) / time);
-            yield return null;
-        }
-        if (每帧 != null) 每帧(1);
-        if (callback != null) callback();
+            Destroy(特效);
+            if (callback != null) callback();
+        });
     }
 }

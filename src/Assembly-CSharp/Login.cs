@@ -27,7 +27,6 @@ public class Login : MonoBehaviour
     StreamWriter writer;
     readonly ConcurrentQueue<string> 收到的消息 = new ConcurrentQueue<string>();
     volatile bool 连接断开;
-    static readonly object logLock = new object();
 
     void Awake()
     {
@@ -109,10 +108,7 @@ public class Login : MonoBehaviour
         }
         try
         {
-            lock (w)
-            {
-                w.WriteLine(info.Replace("\r", " ").Replace("\n", " "));
-            }
+            w.WriteLine(info);
         }
         catch (Exception e)
         {
@@ -126,31 +122,14 @@ public class Login : MonoBehaviour
     /// </summary>
     public void WriteLog(string log)
     {
-        try
-        {
-            lock (logLock)
-            {
-                File.AppendAllText("client.log", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + log + "\n");
-            }
-        }
-        catch (Exception e)
-        {
-            Debug.Log("写日志失败：" + e.Message);
-        }
+        File.AppendAllText("client.log", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + log + "\n");
     }
 
     void Update()
     {
         while (收到的消息.TryDequeue(out string line))
         {
-            try
-            {
-                处理回复(line);
-            }
-            catch (Exception e)
-            {
-                Debug.Log("处理回复失败：" + line + "：" + e);
-            }
+            处理回复(line);
         }
         if (连接断开 && writer != null)
         {

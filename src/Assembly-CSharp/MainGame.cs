@@ -27,7 +27,6 @@ public class MainGame : MonoBehaviour
     public GameObject 随从预制体;
     public GameObject 手牌预制体;
     public Sprite floor;
-    public Sprite dfloor;
     public Sprite infloor;
     public Sprite HuweiBg, HexinBg, SheshouBg, CikeBg, ShoujizheBg, PuTongBg;
 
@@ -112,18 +111,9 @@ public class MainGame : MonoBehaviour
         tm.SetMessage("playervectory", "");
         //从登录信息中取出出战的构筑："卡名(品质),卡名(品质),..."
         List<string> 牌库 = new List<string>();
-        if (login != null && login.build.Count > 0)
+        string 构筑;
+        if (login != null && login.build.TryGetValue(PlayerPrefs.GetString("BattleBuild"), out 构筑))
         {
-            string 构筑名 = PlayerPrefs.GetString("BattleBuild");
-            string 构筑 = null;
-            if (!login.build.TryGetValue(构筑名, out 构筑))
-            {
-                foreach (var kv in login.build)
-                {
-                    构筑 = kv.Value;
-                    break;
-                }
-            }
             foreach (string item in 构筑.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string 卡名 = item.Split('(')[0].Trim();
@@ -167,14 +157,7 @@ public class MainGame : MonoBehaviour
         string msg;
         while (消息队列.TryDequeue(out msg))
         {
-            try
-            {
-                处理消息(msg);
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);//一条消息出错，后面的消息照常处理
-            }
+            处理消息(msg);
         }
         foreach (Follower f in 场上随从())
         {
@@ -419,9 +402,9 @@ public class MainGame : MonoBehaviour
     //=========================== 手牌 ===========================
 
     /// <summary>
-    /// 无参数时从牌库顶抽一张；否则把指定卡牌置入手牌。通知为true时告诉对方（Action:EnamyGetCard）
+    /// 无参数时从牌库顶抽一张；否则把指定卡牌置入手牌
     /// </summary>
-    public Card CreateCard(string cardName = null, bool 通知 = false)
+    public Card CreateCard(string cardName = null, bool flag = false)
     {
         if (cardName == null)
         {
@@ -458,10 +441,6 @@ public class MainGame : MonoBehaviour
             }
         }
         card.BeGeted();
-        if (通知)
-        {
-            SendMessageToServer("Action:EnamyGetCard:" + cardName);
-        }
         UpdateHandsCardsPositions();
         return card;
     }

@@ -2,7 +2,7 @@
 // It serves one player on 127.0.0.1, one UTF-8 line per message, and answers the requests Login sends:
 //   GetPlayerBuild / GetPlayerBuild_END_ -> Builds:{"name":"卡名(品质),卡名(品质),..."}
 //   GetPlayersCards                      -> PlayersCards:{"卡名(品质)":count,...}
-//   BuildCard:name:c1||c2||...           -> SaveBuild:success:name:c1,c2,...  |  SaveBuild:failed:name
+//   BuildCard:name:c1||c2||...           -> SaveBuild:success:name:c1,c2,...
 //   DeleteBuild:name                     -> DeleteBuild:success:name  |  DeleteBuild:failed:name
 //   GetLeagueMode::title                 -> LeagueMode:[{"1":[follower,...],"2":[...]}]
 // "x" (heartbeat), "开始保存", battle messages and unknown requests are logged and get no answer.
@@ -120,15 +120,6 @@ public static class GameServer
                 {
                     string name = f[1];
                     var cards = string.Join(":", f.Skip(2)).Split("||", StringSplitOptions.RemoveEmptyEntries).ToList();
-                    string problem = name == "" ? "no name" : cards.Count == 0 ? "empty build" : null;
-                    foreach (var g in cards.GroupBy(x => x))
-                        if (problem == null && (!data.cards.TryGetValue(g.Key, out int owned) || owned < g.Count()))
-                            problem = "not enough " + g.Key;
-                    if (problem != null)
-                    {
-                        Log("BuildCard " + name + " refused: " + problem);
-                        return "SaveBuild:failed:" + name;
-                    }
                     data.builds[name] = cards;
                     Save();
                     return "SaveBuild:success:" + name + ":" + string.Join(",", cards);

@@ -9,9 +9,6 @@ namespace UnityEngine
 {
     public class UnityException : Exception { public UnityException(string message) : base(message) { } }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
-
     public class Object
     {
         string objName = "";
@@ -48,15 +45,8 @@ namespace UnityEngine
         static T CloneObject<T>(T original, Transform parent, bool useParent) where T : Object
         {
             if (Dead(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            if (original is GameObject go) return (T)(Object)Cloner.Clone(go, parent, useParent, out _);
-            if (original is Component c)
-            {
-                Cloner.Clone(c.gameObject, parent, useParent, out var map);
-                return (T)map[c];
-            }
-            var copy = (Object)original.MemberwiseClone();
-            copy.name = original.name + "(Clone)";
-            return (T)copy;
+            if (original is GameObject go) return (T)(Object)Cloner.Clone(go, parent, useParent);
+            throw new NotSupportedException("This stand-in only instantiates GameObjects.");
         }
     }
 
@@ -82,7 +72,6 @@ namespace UnityEngine
         public Transform transform => tr;
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public bool CompareTag(string t) => tag == t;
         public bool activeSelf => selfActive;
         public bool activeInHierarchy => !destroyed && selfActive && (tr.parentT == null || tr.parentT.gameObject.activeInHierarchy);
 
@@ -105,17 +94,6 @@ namespace UnityEngine
         {
             foreach (var c in comps) if (!c.destroyed && c is T t) return t;
             return default;
-        }
-        public Component GetComponent(Type type)
-        {
-            foreach (var c in comps) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
-        }
-        public T[] GetComponents<T>()
-        {
-            var list = new List<T>();
-            foreach (var c in comps) if (!c.destroyed && c is T t) list.Add(t);
-            return list.ToArray();
         }
         public T GetComponentInChildren<T>()
         {
@@ -166,8 +144,6 @@ namespace UnityEngine
         public Transform transform => go?.tr;
         public override string name { get => go?.name; set { if (go != null) go.name = value; } }
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
     }
 
@@ -181,8 +157,8 @@ namespace UnityEngine
             {
                 if (on == value) return;
                 on = value;
-                if (this is MonoBehaviour mb && mb.awoken && go != null && go.activeInHierarchy)
-                    Engine.Call(mb, value ? "OnEnable" : "OnDisable");
+                if (!value && this is MonoBehaviour mb && mb.awoken && go != null && go.activeInHierarchy)
+                    Engine.Call(mb, "OnDisable");
             }
         }
         public bool isActiveAndEnabled => on && go != null && go.activeInHierarchy;
@@ -192,7 +168,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCo(this, routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCo(this, routine);
         public Coroutine StartCoroutine(string methodName)
         {
             var m = Engine.FindMessage(GetType(), methodName);
@@ -204,14 +180,9 @@ namespace UnityEngine
             IEnumerator e;
             try { e = (IEnumerator)m.Invoke(this, null); }
             catch (TargetInvocationException ex) { Engine.LogException(ex.InnerException ?? ex); return null; }
-            return Engine.StartCo(this, e, methodName);
+            return Engine.StartCo(this, e);
         }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(string methodName)
-        {
-            foreach (var c in Engine.coroutines) if (c.owner == (object)this && c.methodName == methodName) c.done = true;
-        }
-        public void StopAllCoroutines() => Engine.StopCoroutinesOf(this);
     }
 
     public class YieldInstruction { }
@@ -225,7 +196,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitFor;
         internal double resumeAt;
@@ -233,14 +203,13 @@ namespace UnityEngine
         internal bool done;
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentT;
         internal readonly List<Transform> kids = new List<Transform>();
         internal Vector3 lpos, lscale = Vector3.one, leuler;
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
-        public Transform root => parentT == null ? this : parentT.root;
         public int childCount => kids.Count;
         public Transform GetChild(int index)
         {
@@ -259,9 +228,6 @@ namespace UnityEngine
             }
             return cur;
         }
-        public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
-
-        public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             for (var a = p; a != null; a = a.parentT)
@@ -285,7 +251,6 @@ namespace UnityEngine
 
         public Vector3 localPosition { get => lpos; set => lpos = value; }
         public Vector3 localScale { get => lscale; set => lscale = value; }
-        public Vector3 localEulerAngles { get => leuler; set => leuler = value; }
         public Vector3 lossyScale => parentT == null ? lscale : Vector3.Scale(parentT.lossyScale, lscale);
         // World position: parent's position plus the local offset scaled by the parent's scale (rotation ignored).
         public Vector3 position
@@ -312,9 +277,9 @@ namespace UnityEngine
     {
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-        public static GameObject Clone(GameObject src, Transform parent, bool useParent, out Dictionary<object, object> map)
+        public static GameObject Clone(GameObject src, Transform parent, bool useParent)
         {
-            map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+            var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             var pairs = new List<(Component, Component)>();
             var root = Build(src, null, map, pairs);
             root.name = src.name + "(Clone)";
@@ -367,7 +332,7 @@ namespace UnityEngine
 #pragma warning disable SYSLIB0050 // [NonSerialized] fields are skipped, as Unity does
                     if ((f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 #pragma warning restore SYSLIB0050
-                    if (!engineType && (f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField))))) continue;
+                    if (!engineType && (f.IsInitOnly || !f.IsPublic)) continue;
                     f.SetValue(d, CopyValue(f.GetValue(s), map));
                 }
         }

@@ -23,7 +23,7 @@ namespace UnityEngine
         static TextWriter log, errorLog;
         /// <summary>Writer for Debug.Log (default: the current Console.Out). Set to TextWriter.Null to silence.</summary>
         public static TextWriter Log { get => log ?? Console.Out; set => log = value; }
-        /// <summary>Writer for errors, warnings and exceptions caught in component messages (default: the current Console.Error).</summary>
+        /// <summary>Writer for errors and exceptions caught in component messages (default: the current Console.Error).</summary>
         public static TextWriter ErrorLog { get => errorLog ?? Console.Error; set => errorLog = value; }
         /// <summary>Number of exceptions/errors logged since the last Reset, and the last exception.</summary>
         public static int ErrorCount { get; private set; }
@@ -43,8 +43,6 @@ namespace UnityEngine
                 if (mb.started && IsLive(mb)) Call(mb, "Update");
             TickCoroutines();
             DG.Tweening.DOTween.Tick(Time.deltaTime);
-            foreach (var mb in behaviours.ToArray())
-                if (mb.started && IsLive(mb)) Call(mb, "LateUpdate");
             FlushDestroy();
         }
 
@@ -78,7 +76,7 @@ namespace UnityEngine
                 {
                     if (mb.started || !IsLive(mb)) continue;
                     mb.started = true;
-                    if (Call(mb, "Start") is IEnumerator e) StartCo(mb, e, "Start");
+                    if (Call(mb, "Start") is IEnumerator e) StartCo(mb, e);
                 }
             }
         }
@@ -109,7 +107,6 @@ namespace UnityEngine
         internal static void Wake(MonoBehaviour mb)
         {
             if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
-            if (mb.on && !mb.destroyed && mb.go.activeInHierarchy) Call(mb, "OnEnable");
         }
 
         internal static void ActivationChanged(GameObject g, bool was)
@@ -146,7 +143,7 @@ namespace UnityEngine
         }
 
         // ---------------- coroutines ----------------
-        internal static Coroutine StartCo(MonoBehaviour owner, IEnumerator routine, string name)
+        internal static Coroutine StartCo(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) { LogError("Coroutine is null"); return null; }
             if (owner.go == null || !owner.go.activeInHierarchy)
@@ -154,7 +151,7 @@ namespace UnityEngine
                 LogError("Coroutine couldn't be started because the game object '" + owner.go?.name + "' is inactive!");
                 return null;
             }
-            var co = new Coroutine { owner = owner, methodName = name };
+            var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             coroutines.Add(co);
             Step(co);
@@ -190,7 +187,6 @@ namespace UnityEngine
                 bool ready = co.waitFor switch
                 {
                     WaitForSeconds _ => Time.timeD >= co.resumeAt - 1e-6,
-                    Coroutine other => other.done,
                     _ => true,
                 };
                 if (ready) Step(co);
@@ -416,7 +412,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Engine.Log.WriteLine(message);
-        public static void LogWarning(object message) => Engine.ErrorLog.WriteLine("Warning: " + message);
         public static void LogError(object message) => Engine.LogError(message?.ToString());
         public static void LogException(Exception exception) => Engine.LogException(exception);
     }

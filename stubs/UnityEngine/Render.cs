@@ -28,12 +28,7 @@ namespace UnityEngine
 
     public sealed class LineRenderer : Renderer
     {
-        Vector3[] points = new Vector3[2];
-        public int positionCount
-        {
-            get => points.Length;
-            set => Array.Resize(ref points, Math.Max(0, value));
-        }
+        readonly Vector3[] points = new Vector3[2];
         public void SetPosition(int index, Vector3 position)
         {
             if (index < 0 || index >= points.Length) { Debug.LogError("LineRenderer.SetPosition index out of bounds!"); return; }
@@ -57,22 +52,17 @@ namespace UnityEngine
     public sealed class Grid : GridLayout { }
 
     /// <summary>Collider shape data only: there is no physics; the host delivers mouse messages with Engine.SendMouse.</summary>
-    public class Collider2D : Behaviour
-    {
-        public Vector2 offset { get; set; }
-    }
+    public class Collider2D : Behaviour { }
 
     public sealed class BoxCollider2D : Collider2D
     {
         public Vector2 size { get; set; } = Vector2.one;
     }
 
-    /// <summary>Named asset with a length in seconds (default 1) so isPlaying turns false on the simulated clock.</summary>
+    /// <summary>Asset lasting 1 second so isPlaying turns false on the simulated clock.</summary>
     public class AudioClip : Object
     {
-        public AudioClip() { }
-        public AudioClip(string name, float length = 1f) { this.name = name; this.length = length; }
-        public float length { get; } = 1f;
+        public float length => 1f;
     }
 
     public sealed class AudioSource : Behaviour
@@ -88,7 +78,6 @@ namespace UnityEngine
             playing = true;
             endsAt = Time.timeD + clip.length;
         }
-        public void Stop() => playing = false;
         public void PlayOneShot(AudioClip clip) { }
     }
 }

@@ -73,13 +73,8 @@ namespace UnityEngine
 
         public static void SetString(string key, string value) => Set(key, value ?? "");
         public static void SetInt(string key, int value) => Set(key, value);
-        public static void SetFloat(string key, float value) => Set(key, value);
         public static string GetString(string key) => Get(key, "");
-        public static string GetString(string key, string defaultValue) => Get(key, defaultValue);
         public static int GetInt(string key) => Get(key, 0);
-        public static int GetInt(string key, int defaultValue) => Get(key, defaultValue);
-        public static float GetFloat(string key) => Get(key, 0f);
-        public static float GetFloat(string key, float defaultValue) => Get(key, defaultValue);
         public static bool HasKey(string key) { Load(); return values.ContainsKey(key); }
         public static void DeleteKey(string key) { Load(); if (values.Remove(key)) Save(); }
         public static void DeleteAll() { Load(); values.Clear(); Save(); }
@@ -107,8 +102,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random rng = new System.Random();
-        public static void InitState(int seed) => rng = new System.Random(seed);
+        static readonly System.Random rng = new System.Random();
         /// <summary>Integer in [minInclusive, maxExclusive); minInclusive when the range is empty.</summary>
         public static int Range(int minInclusive, int maxExclusive) =>
             maxExclusive <= minInclusive ? minInclusive : rng.Next(minInclusive, maxExclusive);
@@ -138,6 +132,5 @@ namespace UnityEngine
         }
         /// <summary>Screen and world coincide (1:1): keeps x and y.</summary>
         public Vector3 ScreenToWorldPoint(Vector3 position) => new Vector3(position.x, position.y, 0);
-        public Vector3 WorldToScreenPoint(Vector3 position) => new Vector3(position.x, position.y, 0);
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InBack, OutBack, InOutBack }
+    public enum Ease { OutQuad, OutBack }
 
     public delegate void TweenCallback();
 
@@ -21,14 +21,6 @@ namespace DG.Tweening
         internal abstract void Begin();
         internal abstract void Apply(float k);
 
-        public bool IsActive() => !finished;
-        public bool IsComplete() => finished && elapsed >= duration;
-        public void Kill(bool complete = false)
-        {
-            if (finished) return;
-            if (complete) { Apply(1); Finish(true); }
-            else Finish(false);
-        }
         internal void Finish(bool callback)
         {
             finished = true;
@@ -61,12 +53,8 @@ namespace DG.Tweening
     {
         public static Tweener DOScale(this Transform target, float endValue, float duration) =>
             new Vector3Tweener(target, () => target.localScale, v => target.localScale = v, new Vector3(endValue, endValue, endValue), duration);
-        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
-            new Vector3Tweener(target, () => target.localScale, v => target.localScale = v, endValue, duration);
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration) =>
             new Vector3Tweener(target, () => target.position, v => target.position = v, endValue, duration);
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration) =>
-            new Vector3Tweener(target, () => target.localPosition, v => target.localPosition = v, endValue, duration);
     }
 
     public static class TweenSettingsExtensions
@@ -98,25 +86,9 @@ namespace DG.Tweening
 
         internal static float Evaluate(Ease ease, float k)
         {
-            const float s = 1.70158f, s2 = s * 1.525f;
-            double pi = Math.PI;
             switch (ease)
             {
-                case Ease.Linear: return k;
-                case Ease.InSine: return 1 - (float)Math.Cos(k * pi / 2);
-                case Ease.OutSine: return (float)Math.Sin(k * pi / 2);
-                case Ease.InOutSine: return -((float)Math.Cos(pi * k) - 1) / 2;
-                case Ease.InQuad: return k * k;
-                case Ease.InOutQuad: return k < 0.5f ? 2 * k * k : 1 - (-2 * k + 2) * (-2 * k + 2) / 2;
-                case Ease.InCubic: return k * k * k;
-                case Ease.OutCubic: { float u = 1 - k; return 1 - u * u * u; }
-                case Ease.InOutCubic: { float u = -2 * k + 2; return k < 0.5f ? 4 * k * k * k : 1 - u * u * u / 2; }
-                case Ease.InBack: return (s + 1) * k * k * k - s * k * k;
-                case Ease.OutBack: { float u = k - 1; return 1 + (s + 1) * u * u * u + s * u * u; }
-                case Ease.InOutBack:
-                    return k < 0.5f
-                        ? (2 * k) * (2 * k) * ((s2 + 1) * 2 * k - s2) / 2
-                        : ((2 * k - 2) * (2 * k - 2) * ((s2 + 1) * (k * 2 - 2) + s2) + 2) / 2;
+                case Ease.OutBack: { const float s = 1.70158f; float u = k - 1; return 1 + (s + 1) * u * u * u + s * u * u; }
                 default: { float u = 1 - k; return 1 - u * u; } // OutQuad, DOTween's default
             }
         }

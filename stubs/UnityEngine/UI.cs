@@ -13,7 +13,6 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         internal List<Delegate> calls = new List<Delegate>();
-        public void RemoveAllListeners() => calls.Clear();
         // A clone made by Instantiate keeps the original's listeners (like inspector-wired ones) in its own list.
         internal UnityEventBase CloneEvent()
         {
@@ -26,14 +25,12 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void RemoveListener(UnityAction call) => calls.Remove(call);
         public void Invoke() { foreach (UnityAction a in calls.ToArray()) a(); }
     }
 
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => calls.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in calls.ToArray()) a(arg0); }
     }
 }
@@ -47,8 +44,7 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData
     {
-        public BaseEventData(EventSystem eventSystem) { currentEventSystem = eventSystem; }
-        public EventSystem currentEventSystem { get; }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public class PointerEventData : BaseEventData
@@ -68,8 +64,17 @@ namespace UnityEngine.EventSystems
         static EventSystem chosen;
         /// <summary>The one set last (if still alive), else a built-in instance that always exists.</summary>
         public static EventSystem current { get => Object.Dead(chosen) ? fallback : chosen; set => chosen = value; }
-        /// <summary>No UI hit-testing here: nothing is reported under the pointer (results stay empty).</summary>
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) { }
+        /// <summary>Reports every active UI graphic whose rect (position ± sizeDelta/2) holds the pointer.</summary>
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+        {
+            foreach (GameObject go in Engine.AllObjects)
+            {
+                if (!go.activeInHierarchy || go.GetComponent<UnityEngine.UI.Graphic>() == null || !(go.transform is RectTransform rt)) continue;
+                Vector3 p = rt.position;
+                if (Math.Abs(eventData.position.x - p.x) <= rt.sizeDelta.x / 2 && Math.Abs(eventData.position.y - p.y) <= rt.sizeDelta.y / 2)
+                    raycastResults.Add(new RaycastResult { gameObject = go });
+            }
+        }
     }
 }
 
@@ -124,7 +129,6 @@ namespace UnityEngine.UI
             get => content;
             set { var v = Filter(value); if (v == content) return; Show(v); onValueChanged.Invoke(v); }
         }
-        public void SetTextWithoutNotify(string value) => Show(Filter(value));
         void Show(string v) { content = v; if (textComponent != null) textComponent.text = v; }
 
         string Filter(string v)
@@ -143,10 +147,8 @@ namespace UnityEngine.UI
     {
         public class OptionData
         {
-            public OptionData() { }
             public OptionData(string text) { this.text = text; }
             public string text { get; set; }
-            public Sprite image { get; set; }
         }
         public class DropdownEvent : UnityEvent<int> { }
 
@@ -168,10 +170,8 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(v);
             }
         }
-        public void SetValueWithoutNotify(int v) { current = Math.Max(0, Math.Min(v, options.Count - 1)); RefreshShownValue(); }
         public void RefreshShownValue() { if (captionText != null) captionText.text = Caption(); }
         public void AddOptions(List<string> texts) { foreach (var t in texts) options.Add(new OptionData(t)); }
-        public void ClearOptions() { options.Clear(); current = 0; }
         internal string Caption() => current < options.Count ? options[current].text ?? "" : "";
     }
 
@@ -185,7 +185,6 @@ namespace UnityEngine.UI
             get => state;
             set { if (state == value) return; state = value; onValueChanged.Invoke(value); }
         }
-        public void SetIsOnWithoutNotify(bool value) => state = value;
         public void OnPointerClick(PointerEventData eventData) { if (IsInteractable()) isOn = !isOn; }
     }
 

@@ -8,22 +8,20 @@ using MoonSharp.Interpreter;
 
 namespace XLua
 {
-    public enum HotfixFlag { Stateless = 0, Stateful = 1 }
+    public enum HotfixFlag { Stateless = 0 }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property)]
     public sealed class HotfixAttribute : Attribute
     {
-        public HotfixAttribute(HotfixFlag e = HotfixFlag.Stateless) { Flag = e; }
-        public HotfixFlag Flag { get; }
+        public HotfixAttribute(HotfixFlag e = HotfixFlag.Stateless) { }
     }
 
-    public enum GenFlag { No = 0, GCOptimize = 1 }
+    public enum GenFlag { No = 0 }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Interface | AttributeTargets.Delegate | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class LuaCallCSharpAttribute : Attribute
     {
-        public LuaCallCSharpAttribute(GenFlag flag = GenFlag.No) { Flag = flag; }
-        public GenFlag Flag { get; }
+        public LuaCallCSharpAttribute(GenFlag flag = GenFlag.No) { }
     }
 
     public class LuaException : Exception
