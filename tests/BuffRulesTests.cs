@@ -72,17 +72,10 @@ public class BuffRulesTests
     }
 
     [Fact]
-    public void Zhansha_kills_at_its_level_kuangrezhanbei_pays_and_poison_hurts_the_attacker()
+    public void Kuangrezhanbei_pays_and_poison_hurts_the_attacker()
     {
         Battle();
         Follower enemy = Put("火精灵", 4, 4, mg.敌人);
-
-        Follower killer = Put("火精灵", 0, 0, mg.玩家);
-        Follower victim = Put("火精灵", 3, 3, mg.敌人);
-        killer.AddBuff(B("斩杀", 6));
-        victim.AddBuff(B("压制", 1));
-        HurtAction.hurt(killer, victim, 1);
-        Assert.Equal(0, victim.Life); // 6 <= 斩杀6
 
         // 源流精灵 takes 狂热战备1 on arrival: it pays when it is hurt and when its own core is
         Follower core = Put("星辰法师", 1, 0, mg.玩家);
@@ -110,7 +103,7 @@ public class BuffRulesTests
     }
 
     [Fact]
-    public void Shenyou_blocks_small_hits_a_hit_lands_once_zhansha_needs_no_target_buff_and_every_expired_buff_goes()
+    public void Shenyou_blocks_small_hits_a_hit_lands_once_zhansha_kills_at_its_level_and_every_expired_buff_goes()
     {
         Battle();
         Follower enemy = Put("火精灵", 4, 4, mg.敌人);
