@@ -11,10 +11,10 @@ public class MainGameTests : IDisposable
 {
     public void Dispose() => Engine.Log = null;          // Debug.Log back to the console
 
-    static MainGame mg => MainGame.Instance;
+    internal static MainGame mg => MainGame.Instance;
 
     /// <summary>A league battle with the build "测试核心 + n×火精灵" (or the given one) against the given levels.</summary>
-    static MainGame Battle(int fire = 10, string levels = "[{\"1\":[]}]", string mode = "")
+    internal static MainGame Battle(int fire = 10, string levels = "[{\"1\":[]}]", string mode = "")
     {
         Engine.Reset();
         PlayerPrefs.DeleteAll();
@@ -31,13 +31,13 @@ public class MainGameTests : IDisposable
         return MainGame.Instance;
     }
 
-    static Vector3 Centre(int x, int y) => new Vector3(x + 0.5f, y + 0.5f, 0);
-    static Follower F(int x, int y) => mg.Map[new Vector2Int(x, y)].GridFollower;
-    static bool InHand(string name) => mg.玩家手牌.Any(c => c.Name == name);
-    static string Tip => mg.提示文本.text;
+    internal static Vector3 Centre(int x, int y) => new Vector3(x + 0.5f, y + 0.5f, 0);
+    internal static Follower F(int x, int y) => mg.Map[new Vector2Int(x, y)].GridFollower;
+    internal static bool InHand(string name) => mg.玩家手牌.Any(c => c.Name == name);
+    internal static string Tip => mg.提示文本.text;
 
     /// <summary>Drags a hand card onto a cell as CardinObj expects; before: something to do just before the release.</summary>
-    static void Play(string card, int x, int y, Action before = null)
+    internal static void Play(string card, int x, int y, Action before = null)
     {
         GameObject go = mg.玩家手牌游戏物体.First(g => g.GetComponent<CardinObj>().card.Name == card);
         for (int i = 0; i < 40 && go.transform.position.y >= 0; i++)
@@ -56,7 +56,7 @@ public class MainGameTests : IDisposable
     }
 
     /// <summary>Puts the card into the hand, pays for it and plays it; the handshake frame runs.</summary>
-    static Follower Summon(string card, int x, int y)
+    internal static Follower Summon(string card, int x, int y)
     {
         mg.玩家.玩家的资源数 += mg.CreateCard(card).ConsumePoints;
         Play(card, x, y);
@@ -65,7 +65,7 @@ public class MainGameTests : IDisposable
     }
 
     /// <summary>The bot's "enemy put new follower" message.</summary>
-    static Follower Enemy(string name, int x, int y, int attack, int life)
+    internal static Follower Enemy(string name, int x, int y, int attack, int life)
     {
         mg.LeagueModeAddMsg("EPNF:" + x + "," + y + ":" + name + ":" + attack + "," + life);
         Engine.Frame();
@@ -73,7 +73,7 @@ public class MainGameTests : IDisposable
     }
 
     /// <summary>Drags the follower on a cell onto another cell (FollowerinObj), then lets the animations end.</summary>
-    static void Drag(int x, int y, int tx, int ty)
+    internal static void Drag(int x, int y, int tx, int ty)
     {
         GameObject go = mg.MapGO[new Vector2Int(x, y)];
         Input.mousePosition = Centre(x, y);
@@ -85,14 +85,14 @@ public class MainGameTests : IDisposable
         Engine.RunFrames(12);
     }
 
-    static void NextTurn()
+    internal static void NextTurn()
     {
         Assert.True(mg.下一回合按钮.interactable, "end turn");
         Engine.Click(mg.下一回合按钮.gameObject);
         Engine.RunFrames(30);
     }
 
-    static void NoErrors() => Assert.True(Engine.ErrorCount == 0, "errors: " + Engine.LastError);
+    internal static void NoErrors() => Assert.True(Engine.ErrorCount == 0, "errors: " + Engine.LastError);
 
     [Fact]
     public void Summon_PaysEntersAfterHandshake_RefusesTakenCellShortPointsAndOutOfTurn()
