@@ -97,6 +97,7 @@ public class LoginTests : IDisposable
         Assert.Equal(saved, Login.Instance.build["测试卡组"]);
         Engine.Frame();
         Assert.Equal("卡组保存成功", Tip());
+        Assert.Equal("测试卡组", PlayerPrefs.GetString("BattleBuild")); // the saved build goes into battle
         Assert.Equal(0, Engine.ErrorCount);
 
         Engine.Reset();
@@ -105,6 +106,36 @@ public class LoginTests : IDisposable
         Login login = StartLogin();
         FramesUntil(() => login.build.ContainsKey("测试卡组"), "the build after the restart");
         Assert.Equal(saved, login.build["测试卡组"]);
+    }
+
+    [Fact]
+    public void Moving_a_card_out_takes_one_copy_out_of_the_build()
+    {
+        OpenCardBuild();
+        Click("边陲农夫(普通)(Clone)");
+        for (int i = 0; i < 3; i++)
+        {
+            Click("加入构筑按钮");
+        }
+        Click("边陲农夫(普通)(普通)");
+        Click("移出构筑按钮");
+        Assert.Equal(2, CardBuild.Instance.editingbuild.Count); // what 保存 sends
+        Assert.Equal("2/∞", CardBuild.Instance.构筑内卡牌数量文本.text);
+    }
+
+    [Fact]
+    public void Loading_a_build_shows_its_cards_and_core_and_makes_it_the_battle_deck()
+    {
+        Login login = OpenCardBuild();
+        Click("星辰法师(普通)(Clone)");
+        Click("加入构筑按钮");
+        login.build["无核卡组"] = "火精灵(普通),小精灵(普通)";
+        CardBuild.Instance.buildname.text = "无核卡组";
+        Click("载入构筑按钮");
+        Assert.Equal("2/∞", CardBuild.Instance.构筑内卡牌数量文本.text);
+        Assert.Equal("无核卡组", PlayerPrefs.GetString("BattleBuild"));
+        Click("保存按钮");
+        Assert.Equal("构筑内必须有一个核心随从", Tip());
     }
 
     [Fact]
@@ -126,7 +157,7 @@ public class LoginTests : IDisposable
     }
 
     [Fact]
-    public void League_mode_levels_arrive_and_the_battle_scene_loads()
+    public void League_mode_levels_arrive_and_a_battle_without_a_deck_ends_at_once()
     {
         Login login = StartLogin();
         SceneManager.LoadSceneNow("StoryChose");
@@ -137,5 +168,9 @@ public class LoginTests : IDisposable
         FramesUntil(() => SceneManager.GetActiveScene().name == "LeagueBattle", "the battle scene");
         Assert.Same(login, Login.Instance);
         Assert.Equal(0, Engine.ErrorCount); // AIManager.Start read level "1"
+        Assert.Equal("没有出战的卡组", MainGame.Instance.结束文本.text); // no BattleBuild
+        Click("返回主页按钮");
+        Engine.Frame();
+        Assert.Equal("PlayerHome", SceneManager.GetActiveScene().name);
     }
 }

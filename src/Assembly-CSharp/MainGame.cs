@@ -132,6 +132,11 @@ public class MainGame : MonoBehaviour
                 }
             }
         }
+        else
+        {
+            游戏结束("没有出战的卡组");
+            return;
+        }
         for (int i = 牌库.Count - 1; i > 0; i--)
         {
             int j = UnityEngine.Random.Range(0, i + 1);

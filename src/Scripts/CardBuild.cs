@@ -139,6 +139,7 @@ public class CardBuild : MonoBehaviour
             //2 设置卡组随从法术数量
             构筑内法术数量 = 0;
             构筑内随从数量 = 0;
+            havecore = false;
 
             Card temp = null;
             for (int i = 0; i < buildarray.Length; i++)
@@ -197,7 +198,8 @@ public class CardBuild : MonoBehaviour
             }
             构筑内法术数量文本.text = "法术：" + 构筑内法术数量;
             构筑内随从数量文本.text = "随从：" + 构筑内随从数量;
-            构筑内卡牌数量文本.text = "20/∞";
+            构筑内卡牌数量文本.text = editingbuild.Count + "/∞";
+            PlayerPrefs.SetString("BattleBuild", 构筑卡组名称.text);
         }
         else
         {
@@ -381,6 +383,7 @@ public class CardBuild : MonoBehaviour
             if (editingbuild[i].Name == readytoremovecard.Name && editingbuild[i].品质 == readytoremovecard.品质)
             {
                 editingbuild.RemoveAt(i);
+                break;
             }
         }
         if (PlayerPrefs.GetInt("PlayerAccess") != 4)//不是管理员
@@ -686,6 +689,7 @@ public class CardBuild : MonoBehaviour
         else if (Login.Instance.tm.messagebox.ContainsKey("savestate") && Login.Instance.tm.GetMessage("savestate") == "success")
         {
             ShowTip("卡组保存成功");
+            PlayerPrefs.SetString("BattleBuild", 构筑卡组名称.text);
             Login.Instance.tm.SetMessage("savestate", "");
         }
     }
