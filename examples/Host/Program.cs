@@ -25,8 +25,8 @@ public static class Program
         ["leave"] = ("leave <name>              move the pointer off it", a => Hover(Get(Arg(a, 1)), false)),
         ["type"] = ("type <field> <text>       type into an input field", Type),
         ["pick"] = ("pick <dropdown> <option>  choose a dropdown option by its text or index", Pick),
-        ["toggle"] = ("toggle <name> on|off      set a toggle", a => Comp<Toggle>(Arg(a, 1)).isOn = Arg(a, 2) == "on"),
-        ["slider"] = ("slider <name> <value>     set a slider", a => Comp<Slider>(Arg(a, 1)).value = Num(Arg(a, 2))),
+        ["toggle"] = ("toggle <name> on|off      set a toggle", a => { Toggle t = Interactable<Toggle>(Arg(a, 1)); if (t != null) t.isOn = Arg(a, 2) == "on"; }),
+        ["slider"] = ("slider <name> <value>     set a slider", a => { Slider s = Interactable<Slider>(Arg(a, 1)); if (s != null) s.value = Num(Arg(a, 2)); }),
         ["drag"] = ("drag card <i> x,y         drag hand card i (0 = first) onto cell x,y\n" +
                     "  drag x,y x,y              drag the follower on a cell to another cell (attack or move)", Drag),
         ["wait"] = ("wait <n>                  run n frames (0.05 s each)", a => Frames(Int(Arg(a, 1)))),
@@ -104,6 +104,15 @@ public static class Program
     {
         T c = Get(name).GetComponent<T>();
         return c != null ? c : throw new UsageError(name + " is not a " + typeof(T).Name);
+    }
+
+    /// <summary>As Unity's event system: a control that is not interactable takes no input (null, as Click refuses a button).</summary>
+    static T Interactable<T>(string name) where T : Selectable
+    {
+        T c = Comp<T>(name);
+        if (c.interactable) return c;
+        Console.WriteLine(c.name + " is not interactable");
+        return null;
     }
 
     static Vector2Int Cell(string s)
@@ -190,7 +199,8 @@ public static class Program
 
     static void Type(string[] a)
     {
-        InputField f = Comp<InputField>(Arg(a, 1));
+        InputField f = Interactable<InputField>(Arg(a, 1));
+        if (f == null) return;
         string text = a.Length > 2 ? a[2] : "";
         f.text = text;
         f.onEndEdit.Invoke(text);
@@ -198,7 +208,8 @@ public static class Program
 
     static void Pick(string[] a)
     {
-        Dropdown d = Comp<Dropdown>(Arg(a, 1));
+        Dropdown d = Interactable<Dropdown>(Arg(a, 1));
+        if (d == null) return;
         string o = Arg(a, 2);
         int i = d.options.FindIndex(x => x.text == o);
         if (i < 0 && (!int.TryParse(o, out i) || i < 0 || i >= d.options.Count))

@@ -19,11 +19,13 @@ public static partial class Scenes
         SceneManager.Register("LeagueBattle", BuildLeagueBattle);
     }
 
-    /// <summary>The first scene: the server link (lives on) and the Lua hotfix loader.</summary>
+    /// <summary>The first scene: the server link and the Lua hotfix loader, on one object that lives on
+    /// (the hotfix holds while the game runs; its dispose runs when the game ends).</summary>
     public static void BuildLogin()
     {
-        new GameObject("Login").AddComponent<Login>();
-        new GameObject("HotFixScripts").AddComponent<HotFixScripts>();
+        GameObject login = new GameObject("Login");
+        login.AddComponent<Login>();
+        login.AddComponent<HotFixScripts>();
     }
 
     public static void BuildPlayerHome()

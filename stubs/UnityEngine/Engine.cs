@@ -64,6 +64,12 @@ namespace UnityEngine
             ErrorCount = 0; LastError = null;
         }
 
+        internal static void Quit()
+        {
+            QuitRequested = true;
+            foreach (var g in Roots().ToList()) DestroyNow(g);
+        }
+
         static bool IsLive(MonoBehaviour mb) => !mb.destroyed && mb.on && mb.go != null && mb.go.activeInHierarchy;
 
         internal static void RunStarts()

@@ -11,7 +11,8 @@ namespace UnityEngine
     public static class Application
     {
         public static string version => "1.0";
-        public static void Quit() => Engine.QuitRequested = true;
+        /// <summary>The game ends as Unity ends it: every object is disabled and destroyed (OnDisable, OnDestroy).</summary>
+        public static void Quit() => Engine.Quit();
     }
 
     public static class PlayerPrefs
