@@ -576,6 +576,10 @@ public class MainGame : MonoBehaviour
                     MapGO[k] = null;
                     MapGridGo[k].GetComponent<SpriteRenderer>().sprite = floor;
                 }
+                if (Map[k].GridFollower == f && k != f.Position)
+                {
+                    Map[k].GridFollower = null;
+                }
             }
             MapGO[f.Position] = fio.gameObject;
             MapGridGo[f.Position].GetComponent<SpriteRenderer>().sprite = infloor;
@@ -583,6 +587,8 @@ public class MainGame : MonoBehaviour
         }
         if (fio.status != "moveing" && fio.lr != null)//lr在FollowerinObj.Start中取得，之前Start会显示全部
         {
+            fio.followerattack.text = f.Attack.ToString();
+            fio.followerlife.text = f.Life.ToString();
             fio.updateFollowerInfo();
         }
     }

@@ -43,6 +43,8 @@ public class CardMagic_duidiao : Card
         f1.Position = pos2;
         maingame.Map[pos1].GridFollower = f2;
         maingame.Map[pos2].GridFollower = f1;
+        f1.Sync();
+        f2.Sync();
         FlashOnUsed();
         isUsed = true;
         base.ChoseFinished(i);

@@ -299,7 +299,7 @@ public class FollowerinObj : MonoBehaviour
         {
             lr.SetPosition(1, Vector2.Lerp(lr.GetPosition(1), syncirpos, 0.2f));
         }
-        if (follower.剩余移动次数 > 0 && follower.canmove && followermovetime.text != follower.剩余移动次数.ToString() && !transform.GetChild(10).gameObject.activeSelf)
+        if (follower.剩余移动次数 > 0 && follower.canmove && (followermovetime.text != follower.剩余移动次数.ToString() || !transform.GetChild(10).gameObject.activeSelf))
         {
             transform.GetChild(10).gameObject.SetActive(true);
             followermovetime.text = follower.剩余移动次数.ToString();

@@ -26,8 +26,10 @@ public class Follower_ehuazhizhong : Follower
         base.OnTriggerEffect();
         Follower 巨厄花 = new Follower_jvehua();
         巨厄花.Master = Master;
+        巨厄花.Position = Position;
         maingame.Map[Position].GridFollower = 巨厄花;
         maingame.MapGO[Position].GetComponent<FollowerinObj>().follower = 巨厄花;
+        Sync(巨厄花);
         maingame.SendMessageToServer("Action:ChangeFollower:" + Position.x + "," + Position.y + ":巨厄花");
     }
 

@@ -685,6 +685,7 @@ public class Follower
             if (!buff[i].是否每回合起效)
             {
                 buff[i].keepTurns--;
+                buff[i].updateBuffString();
                 if (buff[i].keepTurns==0)
                 {
                     OnRemoveBuff(buff[i]);
