@@ -120,6 +120,7 @@ public class AIManager : MonoBehaviour
                 }
             }
         }
+        maingame.随从回合开始(bot);
 
 
         BotAttack();

@@ -314,26 +314,7 @@ public class MainGame : MonoBehaviour
                 f.剩余攻击次数 = f.每回合攻击次数;
             }
         }
-        foreach (Follower f in 场上随从())
-        {
-            f.OnTurnBegin(回合数);
-        }
-        //触发计数：大于0时减1，为0时触发，小于0为关闭
-        foreach (Follower f in 场上随从())
-        {
-            if (f.Master != 玩家 || f.等待触发效果回合数 < 0)
-            {
-                continue;
-            }
-            if (f.等待触发效果回合数 > 0)
-            {
-                f.等待触发效果回合数--;
-            }
-            if (f.等待触发效果回合数 == 0)
-            {
-                f.OnTriggerEffect();
-            }
-        }
+        随从回合开始(玩家);
         foreach (DelayAction da in 延迟行动.ToArray())
         {
             da.turns--;
@@ -353,6 +334,33 @@ public class MainGame : MonoBehaviour
             玩家.可以抽牌 = false;
         }
         下一回合按钮.interactable = 玩家.玩家的核心 != null && !GameOver;
+    }
+
+    /// <summary>
+    /// 一方回合开始时的随从：OnTurnBegin（只有该方的随从起效）与该方随从的触发计数；AIManager在机器人回合开始时也调用
+    /// </summary>
+    public void 随从回合开始(Player 当前方)
+    {
+        foreach (Follower f in 场上随从())
+        {
+            f.OnTurnBegin(回合数);
+        }
+        //触发计数：大于0时减1，为0时触发，小于0为关闭
+        foreach (Follower f in 场上随从())
+        {
+            if (f.Master != 当前方 || f.等待触发效果回合数 < 0)
+            {
+                continue;
+            }
+            if (f.等待触发效果回合数 > 0)
+            {
+                f.等待触发效果回合数--;
+            }
+            if (f.等待触发效果回合数 == 0)
+            {
+                f.OnTriggerEffect();
+            }
+        }
     }
 
     /// <summary>
@@ -510,7 +518,7 @@ public class MainGame : MonoBehaviour
         {
             if (g.职介 == Follower.系统职介.核心)
             {
-                if (g.Master == 玩家)
+                if (g.Master == master)
                 {
                     f.核心随从 = g;
                 }

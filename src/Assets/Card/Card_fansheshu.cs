@@ -48,14 +48,12 @@ using UnityEngine;
 	                else
 	                {
 	                    maingame.显示提示("目标随从没有对应卡牌");
-	                    maingame.玩家.玩家的资源数 += ConsumePoints;
 	                    return false;
 	                }
 	            }
 	            else if (maingame.Map[mg].GridFollower != null && !maingame.Map[mg].GridFollower.CheckCanBeMagiced())
 	            {
 	                maingame.显示提示("指定随从无法成为法术的目标");
-                    maingame.玩家.玩家的资源数 += ConsumePoints;
 	                return false;
 	            }
 

@@ -18,7 +18,8 @@ public class Card_kuwei : Card
         {
             if (maingame.Map[mg].GridFollower != null && maingame.Map[mg].GridFollower.Life < 5)
             {
-                HurtAction.hurt(null,maingame.Map[mg].GridFollower,maingame.Map[mg].GridFollower.Life+99);
+                HurtAction.hurt(maingame.Map[mg].GridFollower,maingame.Map[mg].GridFollower.Life+99,this);
+                return true;
             }
 
           

@@ -28,27 +28,23 @@ public class Card_zhenfenhaojiao : Card  // 名字要加Card
                     }else
                     {
                         MainGame.Instance.显示提示("此随从无法成为法术的目标");
-                        MainGame.Instance.玩家.玩家的资源数 += ConsumePoints;
                         return false;
                     }
                 }
                 else if (MainGame.Instance.Map[mg].GridFollower==null)
                 {
                     MainGame.Instance.显示提示("必须指定一个目标");
-                    MainGame.Instance.玩家.玩家的资源数 += ConsumePoints;
                     return false;
 
                 }
                 else if (MainGame.Instance.Map[mg].GridFollower!=null && MainGame.Instance.Map[mg].GridFollower.Master!=MainGame.Instance.玩家)
                 {
                     MainGame.Instance.显示提示("必须指定己方目标");
-                    MainGame.Instance.玩家.玩家的资源数 += ConsumePoints;
                     return false;
                 }
                 else if (MainGame.Instance.Map[mg].GridFollower != null && MainGame.Instance.Map[mg].GridFollower.Master == MainGame.Instance.玩家 && !MainGame.Instance.Map[mg].GridFollower.CheckCanBeMagiced())
                 {
                         MainGame.Instance.显示提示("此随从无法成为法术的目标");
-                        MainGame.Instance.玩家.玩家的资源数 += ConsumePoints;
                         return false;
                 }
             }

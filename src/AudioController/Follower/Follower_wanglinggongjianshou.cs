@@ -18,7 +18,7 @@ public class Follower_wanglinggongjianshou : Follower
 
     public override bool OnAimEffect(Follower follower)
     {
-        return base.OnAimEffect(follower) && OnAttack(follower);
+        return base.OnAimEffect(follower) && OnAttack(follower, true);
     }
 
     public override bool OnAttack(Follower aim, bool onlyenamy = true)

@@ -24,6 +24,6 @@ public class Follower_xiaojingling :Follower
     public override void OnDeath()
     {
         base.OnDeath();
-        MainGame.Instance.玩家.玩家的资源数++;
+        Master.玩家的资源数++;
     }
 }

@@ -35,7 +35,7 @@ public class Follower_xingchenfashi : Follower
 
     public override bool OnAimEffect(Follower follower)
     {
-        return base.OnAimEffect(follower) && OnAttack(follower);
+        return base.OnAimEffect(follower) && OnAttack(follower, true);
     }
 
     public override bool OnAttack(Follower aim, bool onlyenamy = true)

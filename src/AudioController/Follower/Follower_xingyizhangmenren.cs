@@ -56,12 +56,12 @@ public class Follower_xingyizhangmenren : Follower
         {
             if(Random.Range(0 , 5) == 1)
             {
-                攻击音效 = 音频列表[3];OnAttack(follower);
-                剩余攻击次数 = 1;OnAttack(follower);
+                攻击音效 = 音频列表[3];OnAttack(follower, true);
+                剩余攻击次数 = 1;OnAttack(follower, true);
             }
             else
             {
-                攻击音效 = 音频列表[Random.Range(0 , 3)];OnAttack(follower);
+                攻击音效 = 音频列表[Random.Range(0 , 3)];OnAttack(follower, true);
             }
             
         

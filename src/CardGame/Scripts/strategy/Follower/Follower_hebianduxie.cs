@@ -19,7 +19,7 @@ public class Follower_hebianduxie : Follower
     {   
         if(base.OnAimEffect(follower))
         {
-            OnAttack(follower,true);
+            if(OnAttack(follower,true))
             StaticEffectAnim(Position,0.5f,()=>{
             follower.AddBuff(new Buff_Poisoning(1),true);
             });

@@ -19,7 +19,8 @@ public class Follower_jvdumogu : Follower
         base.OnDeath();
         foreach (var item in GetAroundFollowers())
         {
-            HurtAction.hurt(this,item,2);
+            if(item.Master!=Master)
+                HurtAction.hurt(this,item,2);
         }
     }
     public override bool OnAimEffect(Follower follower)

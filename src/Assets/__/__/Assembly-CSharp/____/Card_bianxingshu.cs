@@ -34,7 +34,6 @@ public class Card_bianxingshu : Card
                 return false;
             }
             maingame.显示提示("没有目标");
-            maingame.玩家.玩家的资源数 += ConsumePoints;
             return false;
         }
         return false;
