@@ -17,18 +17,6 @@ public class BattleDisplayTests : System.IDisposable
         Assert.Equal(Centre(x, y), fio.transform.position);
     }
 
-    /// <summary>MainGameTests.Drag up to the release, without the frames of the animation.</summary>
-    static void Release(int x, int y, int tx, int ty)
-    {
-        GameObject go = mg.MapGO[new Vector2Int(x, y)];
-        Input.mousePosition = Centre(x, y);
-        Engine.SendMouse(go, "OnMouseDown");
-        Engine.Frame();
-        Input.mousePosition = Centre(tx, ty);
-        Engine.Frame();
-        Engine.SendMouse(go, "OnMouseUp");
-    }
-
     [Fact]
     public void Polymorph_ShowsTheNewFollowersNumbers()
     {
@@ -60,7 +48,7 @@ public class BattleDisplayTests : System.IDisposable
         Assert.Same(flower, Obj(1, 0).follower);
         Shows(1, 0, "巨厄花", 5, 10);
         Assert.Single(mg.Map.Values, m => m.GridFollower == flower);
-        Release(3, 0, 3, 1);                                  // a move syncs as it starts sliding
+        Drag(3, 0, 3, 1, frames: 0);                          // a move syncs as it starts sliding
         Assert.Single(mg.Map.Values, m => m.GridFollower == assassin);
         NoErrors();
     }

@@ -72,8 +72,8 @@ public class MainGameTests : IDisposable
         return F(x, y);
     }
 
-    /// <summary>Drags the follower on a cell onto another cell (FollowerinObj), then lets the animations end.</summary>
-    internal static void Drag(int x, int y, int tx, int ty)
+    /// <summary>Drags the follower on a cell onto another cell (FollowerinObj), then lets the animations end (frames).</summary>
+    internal static void Drag(int x, int y, int tx, int ty, int frames = 12)
     {
         GameObject go = mg.MapGO[new Vector2Int(x, y)];
         Input.mousePosition = Centre(x, y);
@@ -82,7 +82,7 @@ public class MainGameTests : IDisposable
         Input.mousePosition = Centre(tx, ty);
         Engine.Frame();
         Engine.SendMouse(go, "OnMouseUp");
-        Engine.RunFrames(12);
+        Engine.RunFrames(frames);
     }
 
     internal static void NextTurn()
