@@ -49,11 +49,14 @@ public class CardRulesTests : IDisposable
         Summon("形意掌门人", 1, 1);
         Follower mine = Summon("火精灵", 2, 1);
         NextTurn();
-        Enemy("火精灵", 2, 2, 0, 8);
+        Follower target = Enemy("火精灵", 2, 2, 0, 8);
         Follower behind = Enemy("火精灵", 4, 2, 0, 8);
         Drag(1, 0, 2, 2);
         Assert.True(InHand("星辰碎片"));
-        Drag(0, 2, 2, 2);                                     // same row: the enemies behind the target are hurt
+        Drag(0, 2, 2, 2);                                     // same row: the target and the enemies behind it are hurt
+        Assert.Equal(8 - 4, behind.Life);
+        Assert.Equal(8 - 3 - 4, target.Life);
+        Drag(0, 2, 4, 2);                                     // its one attack is used
         Assert.Equal(8 - 4, behind.Life);
         Drag(1, 1, 2, 1);                                     // not an enemy
         Assert.Equal("目标不是敌方角色", Tip);
@@ -117,6 +120,61 @@ public class CardRulesTests : IDisposable
         Assert.Equal(20 + 4 - 1, boss.Life);
         Assert.Equal(5 - 2, dragon.Life);
         Assert.Equal(100, F(0, 0).Life);
+        NoErrors();
+    }
+
+    [Fact]
+    public void BotTurn_AttacksLandBeforeMyTurn_ItsFollowersEndTheirTurn_ItsArcherHurtsMyFollowers()
+    {
+        Battle();
+        Play("测试核心", 0, 0);
+        Follower wall = Summon("城墙", 2, 2);                   // a guard: both bot followers attack it
+        wall.AddBuff(new Buff_dongjie(3), true);
+        Follower dragon = Enemy("龙皇格里芬厄斯", 2, 3, 3, 40), archer = Enemy("亡灵弓箭手", 2, 4, 4, 10);
+        Engine.Click(mg.下一回合按钮.gameObject);
+        for (int i = 0; i < 30 && !mg.玩家.turn; i++)
+        {
+            Engine.Frame();
+        }
+        Assert.Equal(10 - 4 - 4, wall.Life);                  // 3 + 1 for the frozen wall, and the archer's 4
+        Assert.Equal(3, dragon.Attack);                        // lost at the end of its turn
+        Assert.Equal(40, dragon.Life);                         // behind the wall from the archer, but its own
+        Assert.Equal(100 - 4, F(0, 0).Life);
+        Assert.Equal(0, archer.剩余攻击次数);
+        NoErrors();
+    }
+
+    [Fact]
+    public void FansheshuReturnsToTheHandOrWhenFullToTheDeck_OnlyMyTotemDrawsForMe()
+    {
+        Battle();
+        Play("测试核心", 0, 0);
+        mg.PutNewFollower(FollowerFactory.GetFollower("恩典图腾"), new Vector2Int(4, 0), mg.玩家);
+        Enemy("恩典图腾", 4, 4, 0, 14);
+        Summon("小精灵", 1, 1);
+        Summon("小精灵", 2, 1);
+        int deck = mg.玩家.玩家牌库.Count;
+        mg.玩家.玩家的资源数 = 6;
+        mg.CreateCard("反射术");
+        Play("反射术", 1, 1);
+        Engine.RunFrames(2);
+        Assert.Null(F(1, 1));
+        Assert.True(InHand("小精灵"));
+        Assert.Equal(deck, mg.玩家.玩家牌库.Count);
+        int hand = mg.玩家手牌.Count;
+        NextTurn();
+        Assert.Equal(hand + 2, mg.玩家手牌.Count);             // the turn's draw and my totem's
+        deck = mg.玩家.玩家牌库.Count;
+        mg.CreateCard("反射术");
+        while (mg.玩家手牌.Count < mg.玩家.玩家手牌上限)
+        {
+            mg.CreateCard("火精灵");
+        }
+        Play("反射术", 2, 1);
+        Engine.RunFrames(2);
+        Assert.Null(F(2, 1));
+        Assert.Equal(deck + 1, mg.玩家.玩家牌库.Count);
+        Assert.Equal("小精灵", mg.玩家.玩家牌库.Last());
         NoErrors();
     }
 }

@@ -72,6 +72,7 @@ public static class Program
             if (a[0] != "wait" && a[0] != "screen") Frames(FramesPerCommand);
             Console.WriteLine(Engine.Screen());
         }
+        if (!Engine.QuitRequested) Application.Quit(); // the input ended: leave as quit does
     }
 
     static void Help()

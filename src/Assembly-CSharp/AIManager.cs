@@ -183,6 +183,13 @@ public class AIManager : MonoBehaviour
     }
     private void BotTurnEnd()
     {
+        foreach (KeyValuePair<Vector2Int, MapGrid> kvp in maingame.Map)
+        {
+            if (kvp.Value.GridFollower != null && kvp.Value.GridFollower.Master == bot)
+            {
+                kvp.Value.GridFollower.OnTurnEnd(maingame.回合数);
+            }
+        }
         bot.turn = false;
         bot.可以抽牌 = false;
         SendToPlayer("YourTurn");

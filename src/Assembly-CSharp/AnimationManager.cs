@@ -9,6 +9,10 @@ public class AnimationManager : MonoBehaviour
     /// 技能特效图片
     /// </summary>
     public Sprite[] animSprs;
+    /// <summary>
+    /// 还未落下的攻击数，MainGame等它们落下后才开始我方回合
+    /// </summary>
+    public int 进行中的攻击;
     private void Awake()
     {
         Instance = this;
@@ -25,8 +29,10 @@ public class AnimationManager : MonoBehaviour
             伤害数字 = 目标.GetComponent<FollowerinObj>().伤害数字;
             伤害数字.text = "-" + hurtnum;
         }
+        进行中的攻击++;
         飞行(null, from, to, time, () =>
         {
+            进行中的攻击--;
             if (伤害数字 != null) 伤害数字.text = "";
             if (callback != null) callback();
         });

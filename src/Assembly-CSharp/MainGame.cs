@@ -160,8 +160,9 @@ public class MainGame : MonoBehaviour
     void Update()
     {
         string msg;
-        while (消息队列.TryDequeue(out msg))
+        while (消息队列.TryPeek(out msg) && !(msg == "YourTurn" && AnimationManager.Instance.进行中的攻击 > 0))//对方的攻击落下后才开始我方回合
         {
+            消息队列.TryDequeue(out msg);
             处理消息(msg);
         }
         foreach (Follower f in 场上随从())

@@ -38,8 +38,14 @@ using UnityEngine;
                     }
                     GameObject.Destroy(maingame.MapGO[随从.Position]);
                     maingame.Map[随从.Position].GridFollower = null;
-                    maingame.玩家.玩家牌库.Add(随从.Name);
+                    if (maingame.玩家手牌.Count >= maingame.玩家.玩家手牌上限)
+                    {
+                        maingame.玩家.玩家牌库.Add(随从.Name);
+                    }
+                    else
+                    {
                         maingame.CreateCard(随从.Name, false);
+                    }
                         maingame.SendMessageToServer("Action:ClearFollower:" + 随从.Position.x + "," + 随从.Position.y);
 
                         UseMagic(this);

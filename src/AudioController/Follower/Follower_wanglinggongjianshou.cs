@@ -23,11 +23,15 @@ public class Follower_wanglinggongjianshou : Follower
 
     public override bool OnAttack(Follower aim, bool onlyenamy = true)
     {
+        if (!base.OnAttack(aim, onlyenamy))
+        {
+            return false;
+        }
         if(aim.Position.x == Position.x || aim.Position.y == Position.y)
         {
             foreach(KeyValuePair<UnityEngine.Vector2Int ,MapGrid> pair in MapFollowers)
             {
-                if(pair.Value.GridFollower != null && pair.Value.GridFollower.Master == MainGame.Instance.敌人 
+                if(pair.Value.GridFollower != null && pair.Value.GridFollower.Master == Master.敌人玩家 
                 && pair.Value.GridFollower != aim)
                 {
                     Follower fol = pair.Value.GridFollower;
@@ -50,8 +54,7 @@ public class Follower_wanglinggongjianshou : Follower
                     }
                 }
             }
-            return true;
         }
-        return base.OnAttack(aim, onlyenamy);
+        return true;
     }
 }

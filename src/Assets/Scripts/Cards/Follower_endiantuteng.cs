@@ -19,7 +19,7 @@ public class Follower_endiantuteng : Follower
     public override void OnTurnBegin(int 回合数)
     {
         base.OnTurnBegin(回合数);
-        if (Master.turn)
+        if (Master.turn && Master == maingame.玩家)
         {
             StaticEffectAnim(Position, 0.5f, () =>
             {
