@@ -18,7 +18,7 @@ public class JobTests : System.IDisposable
     }
 
     [Fact]
-    public void Scarecrow_SetAttackAndLife_RefusesOver1000_ComesBackAt35()
+    public void Scarecrow_AddAttackAndLife_RefusesOver1000AndBelowZero_ComesBackAt35()
     {
         Battle(levels: "[{\"1\":[\"神圣稻草人\"]}]", mode: "稻草人模拟赛");
         Assert.True(Engine.Find("稻草人调整UI"));
@@ -28,9 +28,12 @@ public class JobTests : System.IDisposable
         Follower s = mg.Map.Values.Select(m => m.GridFollower).Single(f => f != null && f.Master == mg.敌人);
         Assert.Equal("神圣稻草人", s.Name);
         Set("稻草人攻击力", "1", "设置攻击力按钮");
-        Set("稻草人生命值", "2", "设置生命值按钮");
-        Assert.Equal(1, s.Attack);
-        Assert.Equal(2, s.Life);
+        Set("稻草人攻击力", "1", "设置攻击力按钮");
+        Set("稻草人生命值", "-33", "设置生命值按钮");
+        Assert.Equal(2, s.Attack);                             // 0 + 1 + 1
+        Assert.Equal(2, s.Life);                               // 35 - 33
+        Set("稻草人生命值", "-2", "设置生命值按钮");
+        Assert.Equal("生命值必须大于0", Tip);
         Set("稻草人生命值", "1001", "设置生命值按钮");
         Assert.Equal("数值不能大于1000", Tip);
         Assert.Equal(2, s.Life);

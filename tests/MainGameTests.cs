@@ -262,6 +262,15 @@ public class MainGameTests : IDisposable
         Assert.Equal(3, mg.回合数);
         Assert.Equal(95, core.Life);                          // 3 from e1, 2 for drawing from the empty deck
         Assert.Equal("牌库已空", Tip);
+        foreach (MapGrid m in mg.Map.Values.Where(m => m.GridFollower == null).ToList())
+        {
+            mg.PutNewFollower(FollowerFactory.GetFollower("城墙"), m.GridPos, mg.玩家);
+        }
+        NextTurn();
+        NextTurn();                                            // round 4: no free cell, the bot keeps its card
+        Assert.Equal(5, mg.回合数);
+        Assert.Single(AIManager.instance.bot.玩家牌库);
+        Assert.True(mg.下一回合按钮.interactable);
         NoErrors();
     }
 

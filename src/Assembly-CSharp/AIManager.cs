@@ -102,7 +102,7 @@ public class AIManager : MonoBehaviour
 
     private void BotTurnBegin()
     {
-        if (bot.玩家牌库.Count > 0)
+        if (bot.玩家牌库.Count > 0 && getEmpGrids().Count > 0)//地图没有空位时留着这张牌
         {
             if (maingame.回合数 % 2 == 0 || maingame.回合数 == 1)
             {

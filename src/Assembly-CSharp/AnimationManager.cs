@@ -33,7 +33,7 @@ public class AnimationManager : MonoBehaviour
         飞行(null, from, to, time, () =>
         {
             进行中的攻击--;
-            if (伤害数字 != null) 伤害数字.text = "";
+            if (伤害数字 != null && 伤害数字.text == "-" + hurtnum) 伤害数字.text = "";//另一次攻击的伤害还在显示时不清除
             if (callback != null) callback();
         });
     }

@@ -15,6 +15,11 @@ public class Daocaorenmonisai : MonoBehaviour
     }
     public void addAttack(InputField attacknum)
     {
+        if (!int.TryParse(attacknum.text, out _))
+        {
+            MainGame.Instance.显示提示("数值必须是整数");
+            return;
+        }
         if (int.Parse(attacknum.text) > 1000)
         {
             MainGame.Instance.显示提示("数值不能大于1000");
@@ -33,7 +38,7 @@ public class Daocaorenmonisai : MonoBehaviour
         }
         if ((daocaoren.Attack + int.Parse(attacknum.text)) >= 0)
         {
-            daocaoren.Attack = int.Parse(attacknum.text);
+            daocaoren.Attack += int.Parse(attacknum.text);
             daocaoren.Sync();
         }
         else
@@ -43,6 +48,11 @@ public class Daocaorenmonisai : MonoBehaviour
     }
     public void addLife(InputField lifenum)
     {
+        if (!int.TryParse(lifenum.text, out _))
+        {
+            MainGame.Instance.显示提示("数值必须是整数");
+            return;
+        }
         if (int.Parse(lifenum.text) > 1000)
         {
             MainGame.Instance.显示提示("数值不能大于1000");
@@ -59,8 +69,15 @@ public class Daocaorenmonisai : MonoBehaviour
             lifenum.text = "";
             return;
         }
-        daocaoren.Life = int.Parse(lifenum.text);
-        daocaoren.Sync();
+        if ((daocaoren.Life + int.Parse(lifenum.text)) > 0)
+        {
+            daocaoren.Life += int.Parse(lifenum.text);
+            daocaoren.Sync();
+        }
+        else
+        {
+            MainGame.Instance.显示提示("生命值必须大于0");
+        }
     }
     void Start()
     {

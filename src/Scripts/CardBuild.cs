@@ -26,12 +26,13 @@ public class CardBuild : MonoBehaviour
         Instance = this;
     }
 
+    Coroutine beatc;//心跳协程
     private void Start()
     {
         getallcards = false;
         login = Login.Instance;
         login.SendInfo("GetPlayersCards");//获取用户的所有卡牌
-        StartCoroutine("Beat");
+        beatc = StartCoroutine("Beat");
         UpdateAllCards();//初始化
     }
 
@@ -119,7 +120,11 @@ public class CardBuild : MonoBehaviour
         getallcards = false;
         login = Login.Instance;
         login.SendInfo("GetPlayersCards");//获取用户的所有卡牌
-        StartCoroutine("Beat");
+        if (beatc != null)//Start中已开启心跳，先结束原协程
+        {
+            StopCoroutine(beatc);
+        }
+        beatc = StartCoroutine("Beat");
         UpdateAllCards();//初始化
 
         login.WriteLog("载入构筑=>" + 构筑卡组名称.text);
@@ -176,7 +181,7 @@ public class CardBuild : MonoBehaviour
                     {
                         foreach (var item in editingbuild)
                         {
-                            if (item.Name == thisgo.name)
+                            if (item.Name + "(" + item.品质.ToString() + ")" == thisgo.name)
                             {
                                 readytoremovecard = item;
                                 return;
@@ -299,7 +304,7 @@ public class CardBuild : MonoBehaviour
             {
                 foreach (var item in editingbuild)
                 {
-                    if (item.Name == thisgo.name)
+                    if (item.Name + "(" + item.品质.ToString() + ")" == thisgo.GetComponent<Button>().transform.GetChild(0).GetComponent<Text>().text)
                     {
                         readytoremovecard = item;
                         return;
@@ -541,7 +546,7 @@ public class CardBuild : MonoBehaviour
             if (card != null)
             {
                 //费用筛选
-                if (费用筛选.text != "" && 费用筛选.text != string.Empty && card.ConsumePoints != int.Parse(费用筛选.text))
+                if (费用筛选.text != "" && 费用筛选.text != string.Empty && (!int.TryParse(费用筛选.text, out int 费用) || card.ConsumePoints != 费用))
                 {
                     allcards.gameObject.SetActive(false);
                     continue;

@@ -20,6 +20,10 @@ public class HotFixScripts : MonoBehaviour
     {
         //Hotfixfiles是我创建的存放lua文件的文件夹名称
         string luaFilePath = Path.Combine(AppContext.BaseDirectory, "Hotfixfiles", filePath + ".lua.txt");
+        if (!File.Exists(luaFilePath))
+        {
+            return null;//不在Hotfixfiles中，交给其他加载器
+        }
         if(!filePath.Contains("Dispose"))
         {
             files.Add(filePath);
