@@ -17,7 +17,9 @@ public class CardRulesTests : IDisposable
         Engine.Frame();
         Follower five = Enemy("火精灵", 2, 2, 3, 5);
         Enemy("火精灵", 3, 3, 3, 4);
-        foreach (string c in new[] { "变形术", "反射术", "振奋号角", "枯萎" })
+        Follower spy = Enemy("内城密探", 4, 3, 3, 4);
+        Enemy("西瓜", 1, 3, 0, 6);
+        foreach (string c in new[] { "变形术", "反射术", "振奋号角", "枯萎", "星之力", "物种入侵" })
         {
             mg.CreateCard(c);
         }
@@ -27,15 +29,65 @@ public class CardRulesTests : IDisposable
         Play("反射术", 0, 0);                                 // the core: 目标随从没有对应卡牌
         Play("振奋号角", 2, 2);                               // not one's own
         Play("枯萎", 2, 2);                                   // 5 is not below 5
+        Play("枯萎", 4, 3);                                   // 内城密探 cannot be a spell's target
+        Assert.Equal("此随从不能成为法术的目标", Tip);
+        Play("星之力", 1, 3);                                 // 西瓜 is not 克莱西亚
+        Play("物种入侵", 2, 2);                               // not one's own 魔绿
+        Assert.Equal("目标无效", Tip);
+        Play("物种入侵", 4, 4);                               // no target
         Engine.RunFrames(2);
         Assert.Equal(6, mg.玩家.玩家的资源数);
-        Assert.True(InHand("变形术") && InHand("反射术") && InHand("振奋号角") && InHand("枯萎"));
+        Assert.True(InHand("变形术") && InHand("反射术") && InHand("振奋号角") && InHand("枯萎") && InHand("星之力") && InHand("物种入侵"));
         Assert.Equal(5, five.Life);
+        Assert.Equal(4, spy.Life);
         Play("枯萎", 3, 3);
         Assert.Equal(3, mg.玩家.玩家的资源数);
         Assert.False(InHand("枯萎"));
         Engine.RunFrames(20);
         Assert.Null(F(3, 3));
+        NoErrors();
+    }
+
+    [Fact]
+    public void Baozhong_Weizhizhihui_Xingzhili_Wuzhongruqin_DoWhatTheySay()
+    {
+        Battle();
+        Play("测试核心", 0, 0);
+        Summon("边陲农夫", 4, 0);                              // 狂热战备: a point when my core is hurt
+        Follower mine = Summon("火精灵", 1, 1);
+        Summon("小精灵", 3, 1);
+        foreach (string c in new[] { "爆种", "爆种", "未知智慧", "星之力", "枯萎" })
+        {
+            mg.CreateCard(c);
+        }
+        mg.玩家.玩家的资源数 = 31;
+        Play("爆种", 1, 1);                                   // twice on one follower: the turn's end takes both off
+        Play("爆种", 1, 1);
+        Play("未知智慧", 2, 2);
+        mg.数字.value = 2;
+        Engine.Click(mg.ensureChose.gameObject);               // pays 2 life, which is no damage
+        Engine.RunFrames(2);
+        Assert.Equal(100 - 2, F(0, 0).Life);
+        Assert.Equal(31 - 20 - 5, mg.玩家.玩家的资源数);
+        Play("星之力", 3, 1);
+        Play("枯萎", 3, 1);                                   // its death runs 星之力's event
+        Engine.RunFrames(30);
+        Assert.False(Engine.Find("随从:小精灵"));
+        NextTurn();
+        Assert.Equal(2, mg.回合数);                           // the turn ended
+        Assert.Empty(mine.buff);
+        Summon("剧毒蘑菇", 2, 1);
+        Enemy("火精灵", 3, 2, 3, 8);
+        mg.CreateCard("物种入侵");
+        mg.CreateCard("爆种");
+        mg.玩家.玩家的资源数 = 16;
+        Play("物种入侵", 2, 1);                               // its neighbours become 剧毒蘑菇, each of the same controller
+        Engine.Frame();
+        Assert.Equal(10, mg.玩家.玩家的资源数);
+        Assert.Same(mg.玩家, F(1, 1).Master);
+        Assert.Equal(("剧毒蘑菇", mg.敌人), (F(3, 2).Name, F(3, 2).Master));
+        Play("爆种", 3, 2);                                   // a changed follower takes buffs
+        Assert.Equal("神佑4", F(3, 2).buff[0].buffstring);
         NoErrors();
     }
 

@@ -11,7 +11,7 @@ class Buff_kuangrezhanbei : Buff
     }
     public override void levelUp(int num)
     {
-        buffinfo = "己方核心受到伤害时产出" + bufflevel.ToString() + "召唤点";
+        buffinfo = "己方核心受到伤害时产出" + (bufflevel + num).ToString() + "召唤点";
         base.levelUp(num);
     }
 }

@@ -16,6 +16,7 @@ public class Card_fengqun : Card
             if (base.OnUsed(mg))
             {
                 UseMagic(this);
+                return true;
             }
             return false;
         }

@@ -25,7 +25,7 @@ public class Card_lvsenengliang : Card
                         maingame.SendMessageToServer("BattleInfo:<color=red>"+maingame.玩家.玩家名称 +"</color>使用了" +Name +"回复" +v.Value.GridFollower.Name +"4点生命");
                         maingame.战斗记录.GetComponent<RectTransform>().sizeDelta += new Vector2(0,40);
                         maingame.Sync(v.Key,v.Value.GridFollower);
-                        return true;
+                        break;
                     }
                     else
                     {

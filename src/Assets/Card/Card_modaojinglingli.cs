@@ -15,7 +15,7 @@ public class Card_modaojinglingli : Card
 
     public override bool OnUsed(Vector2Int mg)
     {
-        if(base.OnUsed(mg) && maingame.Map.ContainsKey(mg) && maingame.Map[mg].GridFollower != null)
+        if(base.OnUsed(mg) && maingame.Map.ContainsKey(mg) && maingame.Map[mg].GridFollower != null && maingame.Map[mg].GridFollower.职介 != Follower.系统职介.核心)
         {
             foreach (var 随从 in maingame.Map[mg].GridFollower.GetAroundFollowers())
             {

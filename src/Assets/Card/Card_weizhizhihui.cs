@@ -34,7 +34,7 @@ public class Card_weizhizhihui : Card
     public override void WaitForNum(int num)
     {
         base.WaitForNum(num);
-        HurtAction.hurt(maingame.玩家.玩家的核心,num,this);
+        maingame.玩家.玩家的核心.Life -= num;
         maingame.Sync(maingame.玩家.玩家的核心.Position,maingame.玩家.玩家的核心);
         for (int i = 0; i < num; i++)
         {

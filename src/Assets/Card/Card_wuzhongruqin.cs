@@ -25,14 +25,16 @@ public class Card_wuzhongruqin : Card
                     {
                         Debug.Log(v.Name + "变为" + maingame.Map[mg].GridFollower.Name);
                         follower.Position = v.Position;
+                        follower.Master = v.Master;
                         maingame.Map[v.Position].GridFollower = follower;
                         maingame.MapGO[v.Position].GetComponent<FollowerinObj>().ChangeFollower(follower);
                         maingame.SendMessageToServer("Action:ChangeFollower:"+v.Position.x+","+v.Position.y+":"+maingame.Map[mg].GridFollower.Name);
                     }
                 }
+                return true;
             }
-
-            return true;
+            maingame.显示提示("目标无效");
+            return false;
         }
 
         return false;

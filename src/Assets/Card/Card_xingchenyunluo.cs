@@ -22,8 +22,8 @@ public class Card_xingchenyunluo : Card
                 {
                     HurtAction.hurt(v.Value.GridFollower,2,this);
                 }
-                UseMagic(this);
             }
+            UseMagic(this);
 
             return true;
         }

@@ -17,11 +17,12 @@ public class Card_xingzhili : Card
     {
         if(base.OnUsed(mg))
         {
-            if (maingame.Map.ContainsKey(mg) && maingame.Map[mg].GridFollower!=null && maingame.Map[mg].GridFollower.职介 != Follower.系统职介.核心)
+            if (maingame.Map.ContainsKey(mg) && maingame.Map[mg].GridFollower!=null && maingame.Map[mg].GridFollower.职介 != Follower.系统职介.核心 && maingame.Map[mg].GridFollower.势力 == Follower.系统势力.克莱西亚)
             {
+                Follower 随从 = maingame.Map[mg].GridFollower;
                 maingame.Map[mg].GridFollower.DeathEvent = () =>
                 {
-                    Debug.Log(maingame.Map[mg].GridFollower.Name);
+                    Debug.Log(随从.Name);
                 };
                 return true;
             }

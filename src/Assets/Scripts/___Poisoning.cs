@@ -10,7 +10,7 @@ class Buff_Poisoning : Buff
 
     public override void setLevel(int num)
     {
-        buffinfo = "攻击时受到" + bufflevel + "伤害";
+        buffinfo = "攻击时受到" + num + "伤害";
         base.setLevel(num);
     }
 

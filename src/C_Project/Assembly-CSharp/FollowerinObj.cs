@@ -119,7 +119,7 @@ public class FollowerinObj : MonoBehaviour
         }
         followerattack.text = follower.Attack.ToString();
         followerlife.text = follower.Life.ToString();
-        followername.text = follower.Name;
+        followername.text = follower.Name.Length > 4 ? follower.Name.Insert(4, "\n") : follower.Name;
         updateFollowerInfo();
     }
     public void updateFollowerInfo()
@@ -232,6 +232,7 @@ public class FollowerinObj : MonoBehaviour
     public void ChangeFollower(Follower f)
     {
         follower = f;
+        f.followerinobj = this;
         updateFollowerInfo();
     }
 

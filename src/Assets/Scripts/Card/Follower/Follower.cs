@@ -35,7 +35,7 @@ public class Follower
             if (followerinobj!=null)
             {
                 followerinobj.followername.text = value.Replace("\n", "");
-                if (value.Length>4) followerinobj.followername.text = value.Insert(4, "\n");
+                if (followerinobj.followername.text.Length>4) followerinobj.followername.text = followerinobj.followername.text.Insert(4, "\n");
             }
         }
     }
@@ -1022,7 +1022,7 @@ public class Follower
                 AddAttackTimes(-1);
                 foreach (var i in MapFollowers)
                 {
-                    if (i.Value.GridFollower != null)
+                    if (i.Value.GridFollower != null && i.Value.GridFollower != this)
                     {
                         i.Value.GridFollower.OnAnotherFollowerAttack(this, aim);
                     }
@@ -1164,7 +1164,7 @@ public class Follower
                     maingame.Sync(Position, this);
                     foreach (var i in MapFollowers)
                     {
-                        if (i.Value.GridFollower != null)
+                        if (i.Value.GridFollower != null && i.Value.GridFollower != this)
                         {
                             i.Value.GridFollower.OnAnotherFollowerAttack(this, aim);
                         }

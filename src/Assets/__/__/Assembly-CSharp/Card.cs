@@ -62,7 +62,7 @@ public class Card
     }
     public virtual bool OnUsed(Vector2Int mg)
     {
-        if (maingame.玩家.玩家的资源数 >= ConsumePoints && maingame.enamyendturn == true)
+        if (maingame.玩家.玩家的资源数 >= ConsumePoints && maingame.enamyendturn == true && !(NeedPoint && 类型 == 卡牌类型.法术 && maingame.Map.ContainsKey(mg) && maingame.Map[mg].GridFollower != null && !maingame.Map[mg].GridFollower.CheckCanBeMagiced()))
         {
             if ((maingame.Map.ContainsKey(mg) && maingame.Map[mg].GridFollower == null) || (!this.NeedPoint || this.NeedPoint && this.类型 == 卡牌类型.法术))
             {

@@ -11,7 +11,7 @@ public class Buff_GodBlees : Buff
 
     public override void setLevel(int num)
     {
-        buffinfo = "免疫任何低于" + bufflevel.ToString() + "的伤害";
+        buffinfo = "免疫任何低于" + num.ToString() + "的伤害";
         base.setLevel(num);
     }
 }

@@ -10,7 +10,7 @@ public class Buff_zhansha : Buff
 
     public override void setLevel(int num)
     {
-        buffinfo = "直接击杀生命值低于" + bufflevel.ToString() + "的随从";
+        buffinfo = "直接击杀生命值低于" + num.ToString() + "的随从";
         base.setLevel(num);
     }
 }

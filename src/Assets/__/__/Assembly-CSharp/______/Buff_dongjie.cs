@@ -12,7 +12,7 @@ public class Buff_dongjie : Buff
 
     public override void setLevel(int num)
     {
-        buffinfo = bufflevel.ToString() + "回合内无法攻击和移动";
+        buffinfo = num.ToString() + "回合内无法攻击和移动";
         keepTurns = num;
         base.setLevel(num);
     }

@@ -25,7 +25,7 @@ public class Card_baozhong : Card
                 aim.Life = 1;
                 maingame.Sync(mg, aim);
                 maingame.Actions.Add(new MainGame.action(() => {
-                    for(int i =0;i< aim.buff.Count; i++)
+                    for(int i = aim.buff.Count - 1; i >= 0; i--)
                     {
                         if (aim.buff[i].GetType() == typeof(Buff_GodBlees))
                         {
@@ -38,7 +38,7 @@ public class Card_baozhong : Card
                                 aim.OnRemoveBuff(aim.buff[i], true);
                             }
                         }
-                        if (aim.buff[i].GetType() == typeof(Buff_zhansha))
+                        else if (aim.buff[i].GetType() == typeof(Buff_zhansha))
                         {
                             if(aim.buff[i].bufflevel > 6)
                             {
@@ -49,7 +49,7 @@ public class Card_baozhong : Card
                                 aim.OnRemoveBuff(aim.buff[i], true);
                             }
                         }
-                        if (aim.buff[i].GetType() == typeof(Buff_xuenu))
+                        else if (aim.buff[i].GetType() == typeof(Buff_xuenu))
                         {
                             aim.OnRemoveBuff(aim.buff[i], true);
                         }
