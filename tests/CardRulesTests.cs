@@ -177,4 +177,71 @@ public class CardRulesTests : IDisposable
         Assert.Equal("小精灵", mg.玩家.玩家牌库.Last());
         NoErrors();
     }
+
+    [Fact]
+    public void XiehunjitanOnTheEdge_JvdafengcheTurnsPastEmpty_HanyuehaiyaoKeepsGains_YingyanKeepsRefusedArrow()
+    {
+        Battle();
+        Play("测试核心", 0, 0);
+        Summon("邪魂祭坛", 4, 2);                              // on the edge: its around reaches off the map
+        Summon("邪魂祭坛", 4, 0);                              // in the corner, its three cells taken: no empty cell
+        Summon("火精灵", 3, 0);
+        Summon("火精灵", 3, 1);
+        Summon("火精灵", 4, 1);
+        Summon("巨大风车", 1, 2);                              // aims first at 1,3, then 0,3
+        Follower haiyao = Summon("寒月海妖", 4, 4);
+        var hawk = (Follower_yingyanxiaoduihuoke)Summon("鹰眼小队·霍克", 2, 0);
+        mg.玩家.玩家的资源数 = 16;
+        mg.CreateCard("波赛尔之怒");
+        Play("波赛尔之怒", 4, 4);
+        Assert.Equal(5 + 2, haiyao.Attack);
+        Follower target = Enemy("火精灵", 0, 3, 0, 20);
+        target.AddBuff(new Buff_dongjie(3), true);            // the bot's follower stays still
+        Enemy("灰狼", 2, 4, 3, 3);
+        Drag(2, 0, 0, 3);                                      // refused on the turn it is played: no arrow spent
+        Assert.Equal(3, hawk.剩余箭数);
+        mg.CreateCard("火龙的咆哮");
+        Play("火龙的咆哮", 2, 4);
+        Engine.RunFrames(20);
+        Assert.Null(F(2, 4));                                  // a death the altar remembers
+        NextTurn();
+        Assert.Equal(5 + 2, haiyao.Attack);                    // the first count to the full moon resets nothing
+        Assert.Equal(20, target.Life);                         // 1,3 was empty: the windmill turned on
+        NextTurn();
+        Assert.Equal(20 - 3, target.Life);
+        Follower wolf = mg.Map.Values.Single(m => m.GridFollower?.Name == "灰狼").GridFollower;
+        Assert.Same(mg.玩家, wolf.Master);
+        Assert.InRange(wolf.Position.x, 3, 4);                 // revived next to the altar
+        Assert.InRange(wolf.Position.y, 1, 3);
+        Assert.Equal(3, wolf.Attack);                          // not counted as its own neighbour
+        NoErrors();
+    }
+
+    [Fact]
+    public void NingjvjitanHealsTwo_PanlinjvmangNeedsThree_MozhaomahuangCountsEnemies_YunmotaixianCountsEarlierMoss()
+    {
+        Battle();
+        Play("测试核心", 0, 0);
+        Summon("凝聚祭坛", 2, 2);
+        Summon("火精灵", 2, 1);                                // one own follower next to it, not of 弥法森林
+        Follower python = Summon("盘林巨蟒", 0, 4);            // a guard: the bot attacks it
+        Summon("蕴魔苔藓", 4, 0);
+        Summon("蕴魔苔藓", 4, 1);                              // counts the moss that was there before it
+        Enemy("火精灵", 4, 4, 2, 20);
+        NextTurn();
+        Assert.Equal(100 + 2, F(0, 0).Life);
+        Assert.Equal(14 - 2, python.Life);
+        Assert.Equal(3, python.buff.Single(b => b.buffname == "压制").bufflevel);   // 2 damage is below 3
+        Follower leech = Enemy("魔沼蚂蟥", 3, 4, 1, 3);
+        Engine.RunFrames(25);
+        Assert.Equal(1 + 6, leech.Attack);                     // my six followers, not the bot's two
+        Assert.Equal(3 + 12, leech.Life);
+        Drag(4, 0, 3, 4, 30);                                  // the first moss dies on the counter-attack
+        Assert.Null(F(4, 0));
+        int points = mg.玩家.玩家的资源数;
+        Drag(4, 1, 3, 4, 30);
+        Assert.Null(F(4, 1));
+        Assert.Equal(points + 2, mg.玩家.玩家的资源数);        // no moss left around: the base 2
+        NoErrors();
+    }
 }

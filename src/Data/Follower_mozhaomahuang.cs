@@ -52,7 +52,7 @@ public class Follower_mozhaomahuang : Follower
         foreach (KeyValuePair<Vector2Int, MapGrid> item in MainGame.Instance.Map)
         {
             Follower grid = item.Value.GridFollower;
-            if (grid != null && grid.Master == MainGame.Instance.敌人)
+            if (grid != null && grid.Master != this.Master)
             {
                 EffectAnim(item.Key, this.Position, 0, 1f,
                     new AnimationManager.animDone(delegate ()

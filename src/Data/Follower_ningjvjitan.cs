@@ -70,7 +70,7 @@ public class Follower_ningjvjitan : Follower
         StaticEffectAnim(Position, 0.3f,
             new AnimationManager.animDone(delegate ()
                 {
-                    HurtAction.cureNum(核心随从, 周围相邻己方随从数+弥法森林随从数*4, this);
+                    HurtAction.cureNum(核心随从, 周围相邻己方随从数*2+弥法森林随从数*4, this);
                     HurtAction.addFollowerAttack(核心随从, 弥法森林随从数, this);
                     Sync(核心随从);
                 }));

@@ -61,7 +61,7 @@ public class Follower_panlinjvmang : Follower
         //升级压制
         for (int i = 0; i < this.buff.Count; i++)
         {
-            if (this.buff[i].buffname=="压制")
+            if (this.buff[i].buffname=="压制" && hurtnum >= 3)
             {
                 this.buff[i].levelUp(1);
                 maingame.SendMessageToServer("Action:SetBuff:" + Position.x.ToString() + "," + Position.y.ToString() + ":" + this.buff[i].buffname + ":" + this.buff[i].bufflevel);

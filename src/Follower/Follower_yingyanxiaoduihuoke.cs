@@ -26,8 +26,8 @@ public class Follower_yingyanxiaoduihuoke : Follower
         if (剩余箭数 < 3)
         {
             剩余箭数++;
-            等待触发效果回合数 = 1;
         }
+        等待触发效果回合数 = 1;
     }
     public override bool OnAimEffect(Follower follower)
     {
@@ -36,9 +36,8 @@ public class Follower_yingyanxiaoduihuoke : Follower
             if (剩余箭数 >= 1)
             {
                 //可攻击时才减去，为0只会这里封闭了攻击
-                剩余箭数--;
+                if (OnAttack(follower, true)) 剩余箭数--;
                 PassiveAbilityDescribe = baseinfo + "入场时拥有3支箭，每回合每次攻击消耗1只箭，每隔1回合回复1支箭(最多3支)，没有箭时无法攻击<br><color=red>剩余箭数：" + 剩余箭数.ToString() + "</color>";
-                OnAttack(follower, true);
             }
             else
             {

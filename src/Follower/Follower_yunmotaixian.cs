@@ -43,6 +43,7 @@ public class Follower_yunmotaixian : Follower
         {
             StaticEffectAnim(Position, 0.5f, delegate {
                 召唤点加成++;
+                ((Follower_yunmotaixian)aim).召唤点加成++;//入场的苔藓也计入已在场的这只
             });
         }
     }

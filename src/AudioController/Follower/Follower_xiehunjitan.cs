@@ -37,11 +37,16 @@ public class Follower_xiehunjitan :Follower
             {
                 for(int y = Position.y-1 ; y<= Position.y+1 ;y++)
                 {
-                    if(MainGame.Instance.Map[new Vector2Int(x,y)].GridFollower == null)
+                    if(MainGame.Instance.Map.ContainsKey(new Vector2Int(x,y)) && MainGame.Instance.Map[new Vector2Int(x,y)].GridFollower == null)
                     {
                         emptygrids.Add(new Vector2Int(x,y));
                     }
                 }
+            }
+            if(emptygrids.Count == 0)//边界上周围不足8格时，可能没有空位
+            {
+                等待触发效果回合数 = 2;
+                return;
             }
             int index = UnityEngine.Random.Range(0 , emptygrids.Count);
             int index2 = UnityEngine.Random.Range(0 ,deadfollowers.Count );
@@ -53,7 +58,7 @@ public class Follower_xiehunjitan :Follower
 
             foreach(KeyValuePair<Vector2Int ,MapGrid> keyvalue in MainGame.Instance.Map)
             {
-                if(keyvalue.Value.GridFollower != null)
+                if(keyvalue.Value.GridFollower != null && keyvalue.Value.GridFollower != deadfollowers[index2])
                 {
                     keyvalue.Value.GridFollower.OnAnotherFollowerJumpToMap(deadfollowers[index2]);
                 }

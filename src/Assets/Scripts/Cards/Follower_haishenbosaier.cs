@@ -26,7 +26,7 @@ public class Follower_Core_haishenbosaier : Follower
     public override void OnAnotherFollowerChangeMaster(Player master)
     {
         base.OnAnotherFollowerChangeMaster(master);
-        if(master == maingame.玩家)
+        if(master == Master)
         {
             Attack += 1;
             Sync(); 

@@ -17,7 +17,7 @@ public class Follower_hanyuehaiyao : Follower
         每回合攻击次数 = 1;
         剩余攻击次数 = 1;
         等待触发效果回合数 = 0;
-        原攻击力 = Attack;
+        原攻击力 = -1;//第一次月圆前没有要复原的攻击力
         GetBaseInfo();
         传闻 = "月亮升起来的时候，我喜欢听见一些尖叫";
         GetStory();
@@ -51,7 +51,7 @@ public class Follower_hanyuehaiyao : Follower
         }
         else if(themoonflag==2)
         {   
-            Attack = 原攻击力;
+            if(原攻击力 >= 0) Attack = 原攻击力;
             附加信息 ="<br><color=red>距离月圆还有</color>"+themoonflag.ToString()+"回合";
             PassiveAbilityDescribe = baseinfo + "每过3回合，攻击力暂时+3，之后复原"+附加信息+"\n"+传闻;
         }

@@ -71,5 +71,9 @@ public class Follower_jvdafengche : Follower
             });
             等待触发效果回合数 =1;
         }
+        else
+        {
+            NextAim();
+        }
     }
 }

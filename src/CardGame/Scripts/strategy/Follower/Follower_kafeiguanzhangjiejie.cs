@@ -48,6 +48,8 @@ public class Follower_kafeiguanzhangjiejie : Follower
         {
             AddAttackTimes(-剩余攻击次数);        
         }
+        addattacknum = 0;
+        addattacktimes = 0;
     }
     public override bool OnAimEffect(Follower follower)
     {
