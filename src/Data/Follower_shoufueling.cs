@@ -62,8 +62,14 @@ public class Follower_shoufueling : Follower
         killer = f;
         return true;
     }
+    public override void OnHurt(Follower attacker, int hurtnum = 0)
+    {
+        base.OnHurt(attacker, hurtnum);
+        if (Life <= 0) killer = attacker;
+    }
     public override void OnDeath()
     {
+        base.OnDeath();
         if (killer!=null)
         {
             EffectAnim(Position, killer.Position, 0, 1f,

@@ -36,13 +36,13 @@ public class Follower_wanglinggongjianshou : Follower
                 {
                     Follower fol = pair.Value.GridFollower;
                     bool isBack = false;
-                    if(((aim.Position.x > Position.x && fol.Position.x > Position.x) 
-                    || (aim.Position.x < Position.x && fol.Position.x < Position.x)))
+                    if(((aim.Position.x > Position.x && fol.Position.x > aim.Position.x) 
+                    || (aim.Position.x < Position.x && fol.Position.x < aim.Position.x)) && fol.Position.y == aim.Position.y)
                     {
                         isBack = true;
                     }
-                    if(((aim.Position.y > Position.y && fol.Position.y > Position.y) 
-                    || (aim.Position.y < Position.y && fol.Position.y < Position.y)))
+                    if(((aim.Position.y > Position.y && fol.Position.y > aim.Position.y) 
+                    || (aim.Position.y < Position.y && fol.Position.y < aim.Position.y)) && fol.Position.x == aim.Position.x)
                     {
                         isBack = true;
                     }

@@ -29,7 +29,7 @@ public class Follower_xiaotuanzinvpu:  Follower
         }
         foreach(Follower fol in this.GetNeiborFollowers())
         {
-            if(fol.Master == Master)
+            if(fol.Master == Master && fol.种族 == 系统种族.女仆)
             {
                 HurtAction.cureNum(fol,3,this);
             }

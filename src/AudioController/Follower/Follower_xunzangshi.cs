@@ -24,10 +24,10 @@ public class Follower_xunzangshi : Follower
     public override void OnOtherFollowerDeath(Follower deadfollower)
     {
         base.OnOtherFollowerDeath(deadfollower);
-        if(deadfollower.Master == MainGame.Instance.玩家)
+        if(deadfollower.Master == Master)
         {
             StaticEffectAnim(Position ,0.5f ,()=>{
-                maingame.玩家.玩家的资源数 += 3;
+                Master.玩家的资源数 += 3;
             });
         }
     }

@@ -19,12 +19,12 @@ public class Follower_datushuguan : Follower
     public override void OnAnotherFollowerJumpToMap(Follower aim)
     {
         base.OnAnotherFollowerJumpToMap(aim);
-        if((aim.Position - Position).sqrMagnitude<4 && aim.种族 == 系统种族.精灵)
+        if((aim.Position - Position).sqrMagnitude<4 && aim.种族 == 系统种族.精灵 && Master == maingame.玩家)
         {
             StaticEffectAnim(Position, 0.3f,()=> 
             {
                 Card card = maingame.CreateCard();
-                if(card.follower != null)
+                if(card != null && card.follower != null)
                 {
                     if(card.ConsumePoints >= 3)
                     {

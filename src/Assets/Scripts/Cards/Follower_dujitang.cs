@@ -23,7 +23,7 @@ public class Follower_dujitang : Follower
     public override void OnTriggerEffect()
     {
         base.OnTriggerEffect();
-        if(!hasattacked)
+        if(!hasattacked && cuishiyuan != null && cuishiyuan.Life > 0)
         {
             EffectAnim(Position, cuishiyuan.Position, 0, 0.5f, () =>
             {

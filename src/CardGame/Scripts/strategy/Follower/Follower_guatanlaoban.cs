@@ -29,6 +29,7 @@ public class Follower_guatanlaoban : Follower
     {
         base.JumpToMap(isEnamy);
         int line = Position.y;
+        float time = 0.3f;
         for (int i = -6; i < 6; i++)
         {
             Vector2Int vector2Int = new Vector2Int(i,line);
@@ -36,10 +37,10 @@ public class Follower_guatanlaoban : Follower
             {
                 if(maingame.Map[vector2Int].GridFollower==null)
                 {
-                    EffectAnim(Position,vector2Int,0,0.3f,()=>{
+                    EffectAnim(Position,vector2Int,0,time,()=>{
                     maingame.PutNewFollower(new Follower_xigua(),vector2Int,Master);
-                    Thread.Sleep(300);
                     });
+                    time += 0.3f;
                 }
             }
         }

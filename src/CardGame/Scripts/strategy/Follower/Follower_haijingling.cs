@@ -52,7 +52,7 @@ public class Follower_haijingling : Follower
     {
         if(base.OnAimEffect(follower))
         {   
-            OnAttack(follower,true);
+            if(!OnAttack(follower,true)) return false;
             if(iscopy)
             {
                 StaticEffectAnim(Position,0.3f,()=>{

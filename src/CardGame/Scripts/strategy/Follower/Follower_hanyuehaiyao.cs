@@ -47,6 +47,7 @@ public class Follower_hanyuehaiyao : Follower
             PassiveAbilityDescribe = baseinfo + "每过3回合，攻击力暂时+3，之后复原"+附加信息+"\n"+传闻;
             Attack+=3;
             themoonflag = 3;
+            MainGame.Instance.Sync(Position,this);
             });
         }
         else if(themoonflag==2)

@@ -33,7 +33,7 @@ public class Follower_hebianduxie : Follower
         base.OnHurt(attacker,hurtnum);
         if(attacker!=null)
         {   
-            if(attacker.Position.y==this.Position.y+1)
+            if(attacker.Position.x==this.Position.x && attacker.Position.y==this.Position.y+1)
             {
                 HurtAction.hurt(this,attacker,3);
             }

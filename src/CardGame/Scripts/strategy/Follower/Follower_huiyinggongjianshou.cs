@@ -20,7 +20,7 @@ public class Follower_huiyinggongjianshou : Follower
     {   
         if(base.OnAimEffect(follower))
         {
-            if(follower.Position.x<Position.x)
+            if(follower.Position.x<Position.x && follower.Position.y==Position.y)
             {
                 return OnAttack(follower,Attack*2,true);
             }
