@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Threading;
 using System.Collections.Generic;
 using DG.Tweening;
 
