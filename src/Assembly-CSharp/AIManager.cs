@@ -61,15 +61,13 @@ public class AIManager : MonoBehaviour
                         }
                         break;
                     case "EPNFACP":
-                        string info2 = info;
-                        Vector2Int vector2Int = maingame.GetPos(info2.Split(':')[2]);
-                        Follower follower2 = maingame.Map[vector2Int].GridFollower;
-                        follower2.JumpToMap(true);
+                        Follower newFollower = maingame.Map[maingame.GetPos(info.Split(':')[2])].GridFollower;
+                        newFollower.JumpToMap(true);
                         foreach (KeyValuePair<Vector2Int, MapGrid> kvp in MainGame.Instance.Map)
                         {
-                            if (kvp.Value.GridFollower != null && kvp.Value.GridFollower != follower2)
+                            if (kvp.Value.GridFollower != null && kvp.Value.GridFollower != newFollower)
                             {
-                                kvp.Value.GridFollower.OnAnotherFollowerJumpToMap(follower2);
+                                kvp.Value.GridFollower.OnAnotherFollowerJumpToMap(newFollower);
                             }
                         }
                         break;
