@@ -50,8 +50,7 @@ public static partial class Scenes
 
     public static void BuildCardBuild()
     {
-        GameObject go = new GameObject("CardBuild");
-        CardBuild cb = go.AddComponent<CardBuild>();
+        CardBuild cb = new GameObject("CardBuild").AddComponent<CardBuild>();
         Transform canvas = UI("Canvas", null, 0, 0).transform;
 
         cb.cardmotheritem = UI("所有卡牌列表", canvas, 500, 0).transform;
