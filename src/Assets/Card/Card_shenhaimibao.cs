@@ -37,21 +37,21 @@ public class Card_shenhaimibao : Card
                    maingame.PlayerGetPoints(maingame.玩家,6,null,this);
                    break;
                case 2:
-                   var 空闲位置 = new List<Follower>();
+                   var 敌方随从 = new List<Follower>();
                    foreach (var v in maingame.Map)
                    {
                        if (v.Value.GridFollower != null && v.Value.GridFollower.Master == maingame.敌人 &&
                            v.Value.GridFollower.职介 != Follower.系统职介.核心)
                        {
-                           空闲位置.Add(v.Value.GridFollower);
+                           敌方随从.Add(v.Value.GridFollower);
                        }
                    }
 
-                   if (空闲位置.Count > 0)
+                   if (敌方随从.Count > 0)
                    {
-                       var r = Random.Range(0,空闲位置.Count);
-                       HurtAction.hurt(空闲位置[r],空闲位置[r].Life,this);
-                       maingame.显示提示("秘宝:摧毁了" + 空闲位置[r].Name);
+                       var r = Random.Range(0,敌方随从.Count);
+                       HurtAction.hurt(敌方随从[r],敌方随从[r].Life,this);
+                       maingame.显示提示("秘宝:摧毁了" + 敌方随从[r].Name);
                    }
                    else
                    {

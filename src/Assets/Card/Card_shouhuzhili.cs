@@ -14,17 +14,17 @@ public class Card_shouhuzhili : Card
     {
         if(base.OnUsed(mg))
         {
-            foreach (var 空闲位置 in MainGame.Instance.Map)
+            foreach (var 格子 in MainGame.Instance.Map)
             {
-                if (空闲位置.Value.GridFollower != null && 空闲位置.Value.GridFollower.Master == MainGame.Instance.玩家 &&
-                    空闲位置.Value.GridFollower.CheckCanBeMagiced())
+                if (格子.Value.GridFollower != null && 格子.Value.GridFollower.Master == MainGame.Instance.玩家 &&
+                    格子.Value.GridFollower.CheckCanBeMagiced())
                 {
-                    空闲位置.Value.GridFollower.Life += 3;
-                    MainGame.Instance.Sync(空闲位置.Key, 空闲位置.Value.GridFollower);
+                    格子.Value.GridFollower.Life += 3;
+                    MainGame.Instance.Sync(格子.Key, 格子.Value.GridFollower);
                 }
-                if (空闲位置.Value.GridFollower != null)
+                if (格子.Value.GridFollower != null)
                 {
-                    空闲位置.Value.GridFollower.OnUseMagic(this);
+                    格子.Value.GridFollower.OnUseMagic(this);
                 }
             }
 
