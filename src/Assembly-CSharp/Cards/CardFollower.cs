@@ -12,8 +12,7 @@ public class CardFollower : Card
     }
     public override bool OnUsed(Vector2Int mg)
     {
-        bool oktosummon = base.OnUsed(mg);
-        if (oktosummon)
+        if (base.OnUsed(mg))
         {
             if (MainGame.Instance.Map[mg].GridFollower != null)
             {
