@@ -27,35 +27,35 @@ public class Follower_jvdafengche : Follower
     {
         if(aim.GridPos == Position+new Vector2Int(0,1))
         {
-            aim = aim =  maingame.Map[Position+new Vector2Int(-1,1)];
+            aim = maingame.Map[Position+new Vector2Int(-1,1)];
         }
         else if(aim.GridPos == Position+new Vector2Int(-1,1))
         {
-            aim = aim =  maingame.Map[Position+new Vector2Int(-1,0)];
+            aim = maingame.Map[Position+new Vector2Int(-1,0)];
         }
         else if (aim.GridPos == Position+new Vector2Int(-1,0))
         {
-            aim = aim =  maingame.Map[Position+new Vector2Int(-1,-1)];
+            aim = maingame.Map[Position+new Vector2Int(-1,-1)];
         }
         else if(aim.GridPos == Position+new Vector2Int(-1,-1))
         {
-            aim = aim =  maingame.Map[Position+new Vector2Int(0,-1)];
+            aim = maingame.Map[Position+new Vector2Int(0,-1)];
         }
         else if(aim.GridPos == Position+new Vector2Int(0,-1))
         {
-            aim = aim =  maingame.Map[Position+new Vector2Int(1,-1)];
+            aim = maingame.Map[Position+new Vector2Int(1,-1)];
         }
         else if(aim.GridPos == Position+new Vector2Int(1,-1))
         {
-            aim = aim =  maingame.Map[Position+new Vector2Int(1,0)];
+            aim = maingame.Map[Position+new Vector2Int(1,0)];
         }
         else if (aim.GridPos == Position+new Vector2Int(1,0))
         {
-            aim = aim =  maingame.Map[Position+new Vector2Int(1,1)];
+            aim = maingame.Map[Position+new Vector2Int(1,1)];
         }
         else if(aim.GridPos == Position+new Vector2Int(1,1))
         {
-            aim = aim =  maingame.Map[Position+new Vector2Int(0,1)];
+            aim = maingame.Map[Position+new Vector2Int(0,1)];
         }
     }
 
