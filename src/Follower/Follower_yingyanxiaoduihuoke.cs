@@ -1,4 +1,4 @@
-//鹰眼小队·霍克 (完成)
+//鹰眼小队·霍克
 public class Follower_yingyanxiaoduihuoke : Follower
 {
     public int 剩余箭数;

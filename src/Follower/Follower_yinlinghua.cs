@@ -1,4 +1,4 @@
-//银铃花 （完成）
+//银铃花
 public class Follower_yinlinghua : Follower
 {
     public Follower_yinlinghua()

@@ -1,4 +1,4 @@
-//隐罗密卫 （完成）
+//隐罗密卫
 public class Follower_yinluomiwei : Follower
 {
     public Follower_yinluomiwei()

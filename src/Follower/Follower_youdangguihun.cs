@@ -1,6 +1,6 @@
 using System;
 
-//游荡鬼魂 (完成)
+//游荡鬼魂
 public class Follower_youdangguihun : Follower
 {
     Follower killer;

@@ -1,4 +1,4 @@
-//源流精灵 （完成）
+//源流精灵
 //狂热战备：己方核心受到伤害时产出1召唤点
 class Buff_kuangrezhanbei : Buff
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-//陨落海魔龙 （完成）
+//陨落海魔龙
 public class Follower_yunluohaimolong : Follower
 {
     public Follower_yunluohaimolong()

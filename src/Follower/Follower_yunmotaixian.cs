@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//蕴魔苔藓 （完成）
+//蕴魔苔藓
 //随从死亡后以自身为中心±2格所有己方“蕴魔苔藓”随从玩家获得的具体资源数+1
 //注意会影响死亡期间入场的苔藓
 public class Follower_yunmotaixian : Follower

@@ -1,4 +1,4 @@
-//御前近卫 （完成）
+//御前近卫
 public class Follower_yvqianjinwei : Follower
 {
     public Follower_yvqianjinwei()

@@ -1,4 +1,4 @@
-//杂货商 (完成)
+//杂货商
 public class Follower_zahuoshang : Follower
 {
     //金币

@@ -1,4 +1,4 @@
-//湛蓝冰龙 (完成)
+//湛蓝冰龙
 public class Follower_zhanlanbinglong : Follower
 {
     public Follower_zhanlanbinglong()

@@ -1,4 +1,4 @@
-//沼泽魔像（完成）
+//沼泽魔像
 public class Follower_zhaozemoxiang : Follower
 {
     public Follower_zhaozemoxiang()
