@@ -19,8 +19,7 @@ public class Follower_airenchaiqiandui : Follower
     public override void JumpToMap(bool isEnamy = false)
     {
         base.JumpToMap(isEnamy);
-        Buff_zhansha buff = new Buff_zhansha(5);
-        AddBuff(buff);
+        AddBuff(new Buff_zhansha(5));
     }
 
     public override bool OnAimEffect(Follower follower)

@@ -24,8 +24,7 @@ public class Follower_bulaienkulou : Follower
         {
             StaticEffectAnim(Position, 0.5f, delegate
             {
-                Follower another = new Follower_bulaienguihun();
-                maingame.PutNewFollower(another, Position, Master);
+                maingame.PutNewFollower(new Follower_bulaienguihun(), Position, Master);
             });
         }
     }

@@ -35,8 +35,7 @@ public class Follower_ezhouzhiteng : Follower
             {
                 EffectAnim(Position, x.Key, 0,1f, () =>
                 {
-                    Follower follower = x.Value.GridFollower;
-                    follower.不可攻击层数++;
+                    x.Value.GridFollower.不可攻击层数++;
                     maingame.SendMessageToServer("Action:NoAttack:" + x.Key.x + "," + x.Key.y);
                     被束缚随从.Add(x.Value.GridFollower);
                     if (x.Value.GridFollower.buff.Count > 0)
