@@ -53,9 +53,9 @@ public class Follower_beipandehaijingling : Follower
         }
     }
 
-    public override void OnEnamyGetCard(Card cardname)
+    public override void OnEnamyGetCard(Card card)
     {
-        base.OnEnamyGetCard(cardname);
+        base.OnEnamyGetCard(card);
         StaticEffectAnim(Position, 0.5f, delegate ()
         {
             HurtAction.cureNum(this, 2, this);

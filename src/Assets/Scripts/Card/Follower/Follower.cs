@@ -532,7 +532,7 @@ public class Follower
 
     }
 
-    public virtual void OnEnamyGetCard(Card cardname)
+    public virtual void OnEnamyGetCard(Card card)
     {
 
     }
